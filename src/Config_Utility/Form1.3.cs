@@ -18,9 +18,154 @@ namespace Config_Utility
     {
         #region Variable     
         List<Modbus_Page> MB_Slave = new List<Modbus_Page>();
+        System.Data.DataTable LN_table = new System.Data.DataTable();
+        System.Data.DataTable Report_Table = new System.Data.DataTable();
+        /// <summary>
+        /// The Modbus addresses already mapped to objects, by slave (0..31) and register table
+        /// (DO, DI, AO, AI).
+        /// </summary>
+        List<UInt16>[,] RepeatCmd = new List<UInt16>[32, 4];
+        string Gateway_IP = "";
+        UInt16 Gateway_Port;
+        string IEDname = "";
+        DataSet_Form _DataSetForm;
+        Report_Form _ReportForm;
+        // ParseTomlFile stages the unit and format of each holding or input register command here.
+        int u;
+        int[] UnitType = new int[256];
+        int[] FormatType = new int[256];
+
+        public static List<DataGridView> DataSet = new List<DataGridView>();
+        public static int[,] count = new int[32, 4];
+        public static bool[] TableChange = new bool[32];
+        public static System.Data.DataTable[] Table = new System.Data.DataTable[32];
         #endregion
+
+        public Form1()
+        {
+            InitializeComponent();
+
+            LN_table.Columns.Add("Prefix");
+            LN_table.Columns.Add("LN_Name");
+            LN_table.Columns.Add("Instance");
+            Report_Table.Columns.Add("name");
+            Report_Table.Columns.Add("datSet");
+            Report_Table.Columns.Add("rptID");
+            Report_Table.Columns.Add("intgPd");
+            Report_Table.Columns.Add("TrgOps");
+            Report_Table.Columns.Add("OptFields");
+
+            DataSet = new List<DataGridView>();
+            count = new int[32, 4];
+            TableChange = new bool[32];
+            for (int i = 0; i < 32; i++)
+            {
+                Table[i] = new System.Data.DataTable();
+                for (int j = 0; j < 4; j++)
+                {
+                    RepeatCmd[i, j] = new List<UInt16>();
+                }
+            }
+
+            CB_LN.SelectedIndex = 0;
+            // The LN and object controls stay locked until the gateway identity is applied.
+            BTN_Cancel.Enabled = false;
+            BTN_Finish.Enabled = false;
+            panel2.Enabled = false;
+
+            // As in the open handler: a single "New" tab, which AddNewPage turns into the first
+            // slave page.
+            tabControl1.TabPages.Add(new TabPage("New"));
+            AddNewPage();
+        }
    
         #region Button Handler
+        /// <summary>
+        /// Checks the IP octets, the port, the IED name and the LD name in turn, reports every
+        /// failure and clears the failing fields. Only when all pass are the values stored, the
+        /// identity fields locked and the LN panel, Cancel and Finish unlocked.
+        /// </summary>
+        private void BTN_Apply_Click(object sender, EventArgs e)
+        {
+            bool OP = true;
+            byte[] IP = new byte[4];
+            UInt16 Port = 0;
+            try
+            {
+                IP[0] = byte.Parse(TB_IP1.Text);
+                IP[1] = byte.Parse(TB_IP2.Text);
+                IP[2] = byte.Parse(TB_IP3.Text);
+                IP[3] = byte.Parse(TB_IP4.Text);
+            }
+            catch
+            {
+                MessageBox.Show("Error IP!!");
+                TB_IP1.Text = "";
+                TB_IP2.Text = "";
+                TB_IP3.Text = "";
+                TB_IP4.Text = "";
+                OP = false;
+            }
+            try
+            {
+                Port = UInt16.Parse(TB_Port.Text);
+            }
+            catch
+            {
+                MessageBox.Show("Error Port!!");
+                TB_Port.Text = "";
+                OP = false;
+            }
+            if (TB_GatewayName.Text == "")
+            {
+                MessageBox.Show("Error IED Name!!");
+                OP = false;
+            }
+            if (TB_LD.Text == "")
+            {
+                MessageBox.Show("Error LD Name!!");
+                OP = false;
+            }
+            if (OP)
+            {
+                Gateway_IP = string.Format("{0}.{1}.{2}.{3}", IP[0], IP[1], IP[2], IP[3]);
+                Gateway_Port = Port;
+                IEDname = TB_GatewayName.Text;
+                LockGatewayFields(true);
+            }
+        }
+
+        private void BTN_Cancel_Click(object sender, EventArgs e)
+        {
+            LockGatewayFields(false);
+        }
+
+        private void LockGatewayFields(bool locked)
+        {
+            TB_IP1.Enabled = !locked;
+            TB_IP2.Enabled = !locked;
+            TB_IP3.Enabled = !locked;
+            TB_IP4.Enabled = !locked;
+            TB_Port.Enabled = !locked;
+            TB_GatewayName.Enabled = !locked;
+            TB_LD.Enabled = !locked;
+            BTN_Apply.Enabled = !locked;
+            BTN_Cancel.Enabled = locked;
+            BTN_Finish.Enabled = locked;
+            panel2.Enabled = locked;
+        }
+
+        /// <summary>
+        /// Selecting the trailing "New" tab adds the next slave page in it.
+        /// </summary>
+        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (tabControl1.TabPages.Count > 1 && tabControl1.SelectedIndex == tabControl1.TabPages.Count - 1)
+            {
+                AddNewPage();
+            }
+        }
+
         private void Btn_GetConfigFromModule_Click(object sender, EventArgs e)
         {
             //==============================================================
@@ -812,7 +957,7 @@ namespace Config_Utility
 
         private void networkToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Form.Network_Form UChart = new Form.Network_Form();
+            Network_Form UChart = new Network_Form();
             UChart.ShowDialog();
             UChart.Dispose();
         }

@@ -5,7 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Tomlet;
-using iec61850dotnet;
 using Tomlet.Models;
 using Config_Utility.Page;
 using Tomlet.Exceptions;
@@ -18,6 +17,40 @@ namespace Config_Utility
 {
     public partial class Form1 : Form
     {
+        /// <summary>
+        /// Writes Gateway_Configuration/Gateway.icd (CreateICD) and
+        /// Gateway_Configuration/GatewayConfig.toml in the layout ParseTomlFile reads.
+        /// </summary>
+        private void BTN_Finish_Click(object sender, EventArgs e)
+        {
+            // CreateICD's Save throws when the folder is missing.
+            System.IO.Directory.CreateDirectory("Gateway_Configuration");
+            CreateICD();
+
+            TomlDocument document = TomlDocument.CreateEmpty();
+            document.PutValue("IEC61850_server", ServerTable(Gateway_IP, Gateway_Port, IEDname, TB_LD.Text));
+
+            TomlArray logicNodes = new TomlArray();
+            for (int i = 0; i < LN_table.Rows.Count; i++)
+            {
+                logicNodes.Add(LogicNodeTable(LN_table.Rows[i], (DataGridView)tabControl2.TabPages[i].Controls[0]));
+            }
+            document.PutValue("IEC61850_LogicNode", logicNodes);
+
+            TomlArray dataSets = new TomlArray();
+            dataSets.Add(DataSetTable(DataSet, Report_Table));
+            document.PutValue("IEC61850_DataSet", dataSets);
+
+            TomlArray connections = new TomlArray();
+            for (int i = 0; i < MB_Slave.Count; i++)
+            {
+                connections.Add(ConnectionTable(tabControl1.TabPages[i].Text, MB_Slave[i]));
+            }
+            document.PutValue("IEC61850_server_connection", connections);
+
+            System.IO.File.WriteAllText("Gateway_Configuration/GatewayConfig.toml", document.SerializedValue);
+        }
+
         private void BTN_ObjectDelete_Click(object sender, EventArgs e)
         {
             int DataType_Value = 0;
@@ -614,8 +647,9 @@ namespace Config_Utility
                 var val = table.Rows[e.RowIndex].Cells["DOName"].Value?.ToString();
 
                 // An emptied name is neither checked for duplicates nor passed on to the other
-                // rows.
-                if (string.IsNullOrEmpty(val)) return;
+                // rows. Neither is a row whose Tag is not set yet: it is still being added, and
+                // the grid raises this event for the values of a row being added.
+                if (string.IsNullOrEmpty(val) || tag == null) return;
 
                 // Uniqueness is checked only against other editable DOName cells, and case is
                 // ignored, so "Pos" and "pos" clash. On a clash, the name held in Tag is put back.

@@ -802,5 +802,98 @@ namespace Config_Utility
 			// DirectoryNotFoundException.
 			xmlDoc.Save("Gateway_Configuration/Gateway.icd");
 		}
+
+		// The SCL writers below each append the element their name says to the parent they are
+		// given. Where a ref XmlElement comes last, it is left pointing at the new element, so
+		// the calls that follow attach to it.
+		private void SetDOI(ref XmlDocument xmlDoc, ref XmlElement parent, string name, ref XmlElement xmlDOI)
+		{
+			xmlDOI = xmlDoc.CreateElement("DOI");
+			xmlDOI.SetAttribute("name", name);
+			parent.AppendChild(xmlDOI);
+		}
+
+		private void SetDAI(ref XmlDocument xmlDoc, ref XmlElement xmlDOI, string name, string value)
+		{
+			XmlElement xmlDAI = xmlDoc.CreateElement("DAI");
+			xmlDAI.SetAttribute("name", name);
+			XmlElement xmlVal = xmlDoc.CreateElement("Val");
+			xmlVal.InnerText = value;
+			xmlDAI.AppendChild(xmlVal);
+			xmlDOI.AppendChild(xmlDAI);
+		}
+
+		private void SetDO(ref XmlDocument xmlDoc, ref XmlElement xmlLNodeType, string name, string type)
+		{
+			XmlElement xmlDO = xmlDoc.CreateElement("DO");
+			xmlDO.SetAttribute("name", name);
+			xmlDO.SetAttribute("type", type);
+			xmlLNodeType.AppendChild(xmlDO);
+		}
+
+		private void SetDOType(ref XmlDocument xmlDoc, ref XmlElement xmlDataTypeTemplates, string id, string cdc, ref XmlElement xmlDOType)
+		{
+			xmlDOType = xmlDoc.CreateElement("DOType");
+			xmlDOType.SetAttribute("id", id);
+			xmlDOType.SetAttribute("cdc", cdc);
+			xmlDataTypeTemplates.AppendChild(xmlDOType);
+		}
+
+		// type names the EnumType or DAType of the attribute and is written only when hasType is
+		// true.
+		private void SetDA(ref XmlDocument xmlDoc, ref XmlElement xmlDOType, string name, string fc, string bType, bool hasType, string type)
+		{
+			XmlElement xmlDA = xmlDoc.CreateElement("DA");
+			xmlDA.SetAttribute("name", name);
+			xmlDA.SetAttribute("fc", fc);
+			xmlDA.SetAttribute("bType", bType);
+			if(hasType)
+			{
+				xmlDA.SetAttribute("type", type);
+			}
+			xmlDOType.AppendChild(xmlDA);
+		}
+
+		private void SetSubDO(ref XmlDocument xmlDoc, ref XmlElement xmlDOType, string name, string type)
+		{
+			XmlElement xmlSDO = xmlDoc.CreateElement("SDO");
+			xmlSDO.SetAttribute("name", name);
+			xmlSDO.SetAttribute("type", type);
+			xmlDOType.AppendChild(xmlSDO);
+		}
+
+		private void SetDAType(ref XmlDocument xmlDoc, ref XmlElement xmlDataTypeTemplates, string id, ref XmlElement xmlDAType)
+		{
+			xmlDAType = xmlDoc.CreateElement("DAType");
+			xmlDAType.SetAttribute("id", id);
+			xmlDataTypeTemplates.AppendChild(xmlDAType);
+		}
+
+		private void SetBDA(ref XmlDocument xmlDoc, ref XmlElement xmlDAType, string name, string bType, bool hasType, string type)
+		{
+			XmlElement xmlBDA = xmlDoc.CreateElement("BDA");
+			xmlBDA.SetAttribute("name", name);
+			xmlBDA.SetAttribute("bType", bType);
+			if(hasType)
+			{
+				xmlBDA.SetAttribute("type", type);
+			}
+			xmlDAType.AppendChild(xmlBDA);
+		}
+
+		private void SetEnumType(ref XmlDocument xmlDoc, ref XmlElement xmlDataTypeTemplates, string id, ref XmlElement xmlEnumType)
+		{
+			xmlEnumType = xmlDoc.CreateElement("EnumType");
+			xmlEnumType.SetAttribute("id", id);
+			xmlDataTypeTemplates.AppendChild(xmlEnumType);
+		}
+
+		private void SetEnumVal(ref XmlDocument xmlDoc, ref XmlElement xmlEnumType, int ord, string value)
+		{
+			XmlElement xmlEnumVal = xmlDoc.CreateElement("EnumVal");
+			xmlEnumVal.SetAttribute("ord", ord.ToString());
+			xmlEnumVal.InnerText = value;
+			xmlEnumType.AppendChild(xmlEnumVal);
+		}
 	}
 }

@@ -228,9 +228,9 @@ namespace Config_Utility
             if (DGV_RCB.SelectedRows.Count == 0) return;
 
             DataGridViewRow row = DGV_RCB.SelectedRows[0];
-            // Removing a bound grid row deletes the matching row from Report_Table through the
-            // binding.
-            DGV_RCB.Rows.Remove(row);
+            // Deleting the bound row's view deletes the matching row from Report_Table, and the
+            // binding takes it out of the grid.
+            ((DataRowView)row.DataBoundItem).Delete();
         }
 
         /// <summary>

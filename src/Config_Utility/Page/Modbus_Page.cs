@@ -364,9 +364,9 @@ namespace Config_Utility.Page
                 {
                     CmdCount[FUN - 1].Remove(i_DEL);
                 }
-                // The grid is bound to Modbus_Cmd_table, so removing the grid row also removes the
-                // command from the table.
-                dataGridView1.Rows.Remove(DelRow);
+                // The grid is bound to Modbus_Cmd_table, so deleting the row's view removes the
+                // command from the table and from the grid.
+                ((DataRowView)DelRow.DataBoundItem).Delete();
                 for (int i = 0; i < 4; i++)
                 {
                     Form1.count[MainControl.SelectedIndex, i] = CmdCount[i].Count;
