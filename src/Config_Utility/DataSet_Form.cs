@@ -397,10 +397,12 @@ namespace Config_Utility
             }
         }
         /// <summary>
-        /// Shows only the grid at the selected index.
+        /// Shows only the grid at the selected index. Removing the selected item raises this with
+        /// no selection, which shows nothing new.
         /// </summary>
         private void CB_DataSet_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (CB_DataSet.SelectedIndex < 0) return;
             for (int i = 0; i < DataSet_View.Count; i++)
             {
                 DataSet_View[i].Visible = false;

@@ -287,7 +287,7 @@ namespace Config_Utility
                 for (int i = 0; i < LN_data.RowCount; i++)
                 {
                     // Rows with no mapping hold no address, so they are skipped.
-                    if (LN_data.Rows[i].Cells["MappingModbus"].Value != null)
+                    if ((LN_data.Rows[i].Cells["MappingModbus"].Value ?? "").ToString() != "")
                     {
                         String Type = LN_data.Rows[i].Cells["DOUnit"].Value.ToString();
                         String[] MappingModbus_split = LN_data.Rows[i].Cells["MappingModbus"].Value.ToString().Split('/');

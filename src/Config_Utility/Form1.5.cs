@@ -192,7 +192,7 @@ namespace Config_Utility
                             // is skipped, but it still advances rowIndex.
                             while (j > 0)
                             {
-                                if (tb.Rows[rowIndex].Cells["DOUnit"].Value.ToString() != "")
+                                if ((tb.Rows[rowIndex].Cells["DOUnit"].Value ?? "").ToString() != "")
                                 {
                                     string strUnit = tb.Rows[rowIndex].Cells["DOUnit"].Value.ToString();  //DO、DI、AO、AI
                                     // The mapping text splits on '/' into a device part, a type
@@ -606,6 +606,8 @@ namespace Config_Utility
             {
                 doType = Object_table.Rows[i].Cells["DOType"].Value.ToString();
                 sub = Object_table.Rows[i].Cells["sub"].Value.ToString();
+                // Each row hands the dialog only its own mapping, which the dialog frees.
+                preAdd = "";
                 if (Object_table.Rows[i].Cells["MappingModbus"].Value != null)
                 {
                     preAdd = Object_table.Rows[i].Cells["MappingModbus"].Value.ToString();

@@ -255,8 +255,9 @@ namespace Config_Utility
 				// true and the rest to false.
 				TrgOpsRead = byte.Parse(row["TrgOps"].ToString());
 				// Same parse rules as TrgOps. Bits 0 to 7 map in order to seqNum, timeStamp,
-				// dataSet, reasonCode, dataRef, bufOvfl, entryID and configRef. For example, 5
-				// (0x05) turns on seqNum and dataSet only.
+				// reasonCode, dataSet, dataRef, bufOvfl, entryID and configRef, the order of the
+				// Report_Form check boxes. For example, 5 (0x05) turns on seqNum and reasonCode
+				// only.
 				OptFildsRead = byte.Parse(row["OptFields"].ToString());
 
 				xmlTrgOps = xmlDoc.CreateElement("TrgOps");
@@ -336,7 +337,7 @@ namespace Config_Utility
 					xmlOptFields.SetAttribute("timeStamp", "false");
 				}
 
-				if(((OptFildsRead >> 2) & 0x01) == 0x01)
+				if(((OptFildsRead >> 3) & 0x01) == 0x01)
 				{
 					xmlOptFields.SetAttribute("dataSet", "true");
 				}
@@ -345,7 +346,7 @@ namespace Config_Utility
 					xmlOptFields.SetAttribute("dataSet", "false");
 				}
 
-				if(((OptFildsRead >> 3) & 0x01) == 0x01)
+				if(((OptFildsRead >> 2) & 0x01) == 0x01)
 				{
 					xmlOptFields.SetAttribute("reasonCode", "true");
 				}

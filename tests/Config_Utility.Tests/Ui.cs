@@ -23,6 +23,7 @@ namespace Config_Utility.Tests
         private static readonly List<KeyValuePair<Type, Action<Form>>> handlers = new List<KeyValuePair<Type, Action<Form>>>();
         private static readonly HashSet<Form> handled = new HashSet<Form>();
         private static Control marshal;
+        private static Exception handlerError;
 
         private static void Start()
         {
@@ -56,6 +57,7 @@ namespace Config_Utility.Tests
             {
                 Messages.Clear();
                 handlers.Clear();
+                handlerError = null;
                 string folder = Path.Combine(Path.GetTempPath(), "cu-tests", Guid.NewGuid().ToString("N"));
                 Directory.CreateDirectory(folder);
                 Environment.CurrentDirectory = folder;
@@ -73,6 +75,7 @@ namespace Config_Utility.Tests
                     form.Dispose();
                 }
                 handled.Clear();
+                error = error ?? handlerError;
             }));
             if (error != null)
             {
@@ -108,7 +111,19 @@ namespace Config_Utility.Tests
                     Action<Form> handler = handlers[i].Value;
                     handlers.RemoveAt(i);
                     handled.Add(form);
-                    form.BeginInvoke((MethodInvoker)(() => handler(form)));
+                    form.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        try
+                        {
+                            handler(form);
+                        }
+                        catch (Exception error)
+                        {
+                            // The dialog is closed so the test goes on and reports the error.
+                            handlerError = error;
+                            form.Close();
+                        }
+                    }));
                     return;
                 }
             }
@@ -139,6 +154,13 @@ namespace Config_Utility.Tests
             }
             Assert.True(found.Length > 0, "no control " + name);
             return (T)found[0];
+        }
+
+        /// <summary>Clicks a grid cell the way the mouse does.</summary>
+        public static void ClickCell(DataGridView grid, string column, int row)
+        {
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[column].Index, row) });
         }
 
         public static void Click(Control parent, string name)

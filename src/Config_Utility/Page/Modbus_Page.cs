@@ -304,7 +304,7 @@ namespace Config_Utility.Page
                     for (int j = 0; j < Object_Cmd_table.RowCount; j++)
                     {
 
-                        if (Object_Cmd_table.Rows[j].Cells["MappingModbus"].Value != null)
+                        if ((Object_Cmd_table.Rows[j].Cells["MappingModbus"].Value ?? "").ToString() != "")
                         {
                             // A mapping reads as slave tab name / type / address, and the type is
                             // the first two characters of the second part. A value with fewer than
@@ -389,7 +389,7 @@ namespace Config_Utility.Page
 
                         // Unlike Delete, any mapping that names this slave blocks Clear, whatever
                         // its type or address.
-                        if (Object_Cmd_table.Rows[j].Cells["MappingModbus"].Value.ToString() != "")
+                        if ((Object_Cmd_table.Rows[j].Cells["MappingModbus"].Value ?? "").ToString() != "")
                         {
 
                             string[] Command = Object_Cmd_table.Rows[j].Cells["MappingModbus"].Value.ToString().Split('/');
@@ -434,7 +434,7 @@ namespace Config_Utility.Page
                     DataGridView Object_Cmd_table = (DataGridView)ObjectControl.TabPages[i].Controls[0];
                     for (int j = 0; j < Object_Cmd_table.RowCount; j++)
                     {
-                        if (Object_Cmd_table.Rows[j].Cells["MappingModbus"].Value != null)
+                        if ((Object_Cmd_table.Rows[j].Cells["MappingModbus"].Value ?? "").ToString() != "")
                         {
                             string[] Command = Object_Cmd_table.Rows[j].Cells["MappingModbus"].Value.ToString().Split('/');
                             string Slave = Command[0];
