@@ -18,7 +18,7 @@ namespace Config_Utility.Tests
             foreach (Modbus_Page slave in (List<Modbus_Page>)Ui.Field(form, "MB_Slave"))
             {
                 s.lines.Add("slave " + slave.MBSlave_ID + " " + slave.MBSlave_IP + ":" + slave.MBSlave_Port + " clear0=" + slave.Clear0);
-                s.lines.AddRange(slave.Modbus_Cmd_table.Rows.Cast<DataRow>().Select(r => "  cmd " + string.Join(",", r.ItemArray)));
+                s.lines.AddRange(slave.Modbus_Cmd_table.Rows.Cast<DataRow>().Select(r => "  cmd " + string.Join(",", r.ItemArray)).OrderBy(l => l));
             }
             TabControl nodes = Ui.Find<TabControl>(form, "tabControl2");
             foreach (TabPage node in nodes.TabPages)

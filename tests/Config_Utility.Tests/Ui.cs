@@ -163,6 +163,18 @@ namespace Config_Utility.Tests
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns[column].Index, row) });
         }
 
+        /// <summary>Clicks a control that has no PerformClick, such as a check box.</summary>
+        public static void ClickControl(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>The folder the gateway stand-in serves as the device's file system.</summary>
+        public static string GatewayRoot
+        {
+            get { return Environment.GetEnvironmentVariable("GATEWAY_ROOT") ?? Path.GetFullPath(".gateway"); }
+        }
+
         public static void Click(Control parent, string name)
         {
             Find<Button>(parent, name).PerformClick();
