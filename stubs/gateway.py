@@ -197,7 +197,7 @@ async def main():
         writer.close()
 
     host_key = asyncssh.generate_private_key('ssh-rsa', key_size=2048)
-    await asyncssh.create_server(lambda: SSHServer(device), args.host, args.ssh_port, server_host_keys=[host_key],
+    await asyncssh.create_server(lambda: SSHServer(device), args.host, args.ssh_port, server_host_keys=[host_key], reuse_address=True,
                                  process_factory=ssh_process,
                                  sftp_factory=lambda chan: asyncssh.SFTPServer(chan, chroot=root))
     await asyncio.start_server(network_client, args.host, args.net_port)
