@@ -130,6 +130,10 @@ namespace Config_Utility.Tests
                 slaves.SelectedIndex = 0;
                 Modbus_Page page = Slave(form, 0);
                 ApplySlave(page, "1");
+                Assert.False(Ui.Find<TextBox>(page, "TB_MB_NodeID").Enabled);
+                Ui.Click(page, "BTN_6s_Cancel");
+                Assert.True(Ui.Find<TextBox>(page, "TB_MB_NodeID").Enabled);
+                Ui.Click(page, "BTN_6s_Apply");
                 AddCommand(page, 2, "0", "10");
                 AddCommand(page, 2, "5", "4");
                 AddCommand(page, 3, "0", "3", 2);
