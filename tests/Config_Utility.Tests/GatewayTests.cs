@@ -42,11 +42,11 @@ namespace Config_Utility.Tests
                 ns.AddNamespace("s", "http://www.iec.ch/61850/2003/SCL");
                 Assert.Equal("GW", icd.SelectSingleNode("//s:IED/@name", ns).Value);
                 Assert.Equal("127.0.0.1", icd.SelectSingleNode("//s:P[@type='IP']", ns).InnerText);
-                Assert.Equal(new[] { "MMXU", "GGIO", "XCBR", "MMTR", "LPHD" },
+                Assert.Equal(new[] { "MMXU", "GGIO", "XCBR", "MMTR", "MSQI", "LPHD" },
                     icd.SelectNodes("//s:LDevice/s:LN/@lnClass", ns).Cast<XmlNode>().Select(n => n.Value));
-                Assert.Equal(new[] { "Hz1", "PhV1" }, icd.SelectNodes("//s:LNodeType[@id='QMMXU1']/s:DO/@name", ns).Cast<XmlNode>()
+                Assert.Equal(new[] { "Hz1", "PhV1", "PPV1" }, icd.SelectNodes("//s:LNodeType[@id='QMMXU1']/s:DO/@name", ns).Cast<XmlNode>()
                     .Select(n => n.Value).Where(n => n != "Mod" && n != "Beh" && n != "Health"));
-                Assert.Equal(4, icd.SelectNodes("//s:DataSet[@name='DS1']/s:FCDA", ns).Count);
+                Assert.Equal(6, icd.SelectNodes("//s:DataSet[@name='DS1']/s:FCDA", ns).Count);
                 XmlNode options = icd.SelectSingleNode("//s:ReportControl[@name='RP1']/s:OptFields", ns);
                 Assert.Equal("true", options.Attributes["reasonCode"].Value);
                 Assert.Equal("false", options.Attributes["dataSet"].Value);

@@ -29,6 +29,7 @@ namespace Config_Utility.Tests
             DataGridView mmxu = AddLogicNode(form, "MMXU", "1", "Q");
             AddObject(form, "Hz");
             AddObject(form, "PhV");
+            AddObject(form, "PPV");
             Ui.Click(form, "button1");
             DataGridView ggio = AddLogicNode(form, "GGIO", "1");
             AddObject(form, "Ind");
@@ -38,6 +39,8 @@ namespace Config_Utility.Tests
             AddObject(form, "Pos");
             AddLogicNode(form, "MMTR", "1");
             AddObject(form, "TotWh");
+            AddLogicNode(form, "MSQI", "1");
+            AddObject(form, "SeqA");
 
             Ui.OnDialog<DataSet_Form>(dialog =>
             {
@@ -45,14 +48,16 @@ namespace Config_Utility.Tests
                 Ui.Click(dialog, "BTN_NewDataSet");
                 DataGridView source = Ui.Find<DataGridView>(dialog, "dataGridView1");
                 DataGridView set = Ui.Find<DataGridView>(dialog, "DS1");
-                foreach (int row in new[] { 0, 1, 2, 4 })
+                foreach (int row in new[] { 0, 1, 2, 3, 5, 7 })
                 {
                     source.ClearSelection();
                     source.Rows[row].Selected = true;
                     Ui.Click(dialog, "BTN_AddData");
                 }
                 set.Rows[1].Cells["daName"].Value = "phsA.cVal.mag";
-                set.Rows[2].Cells["daName"].Value = "stVal";
+                set.Rows[2].Cells["daName"].Value = "phsAB.q";
+                set.Rows[3].Cells["daName"].Value = "stVal";
+                set.Rows[5].Cells["daName"].Value = "c1.cVal.ang";
                 Ui.Click(dialog, "BTN_Finish");
             });
             Ui.Click(form, "BTN_DataSet");
