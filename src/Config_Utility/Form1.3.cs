@@ -35,9 +35,10 @@ namespace Config_Utility
         int[] UnitType = new int[256];
         int[] FormatType = new int[256];
 
-        public static List<DataGridView> DataSet = new List<DataGridView>();
-        public static int[,] count = new int[32, 4];
-        public static bool[] TableChange = new bool[32];
+        // Each new window makes these afresh in its constructor.
+        public static List<DataGridView> DataSet;
+        public static int[,] count;
+        public static bool[] TableChange;
         public static System.Data.DataTable[] Table = new System.Data.DataTable[32];
         #endregion
 

@@ -12,20 +12,11 @@ namespace Config_Utility.Tests
     /// <summary>Jobs 6 to 9: Modbus mapping, data sets, reports, save and open.</summary>
     public class DialogTests
     {
-        internal static List<UInt16Pair> Used(Form1 form)
+        /// <summary>Every address the window marks as mapped, over all slaves and tables.</summary>
+        internal static List<int> Used(Form1 form)
         {
             List<ushort>[,] used = (List<ushort>[,])Ui.Field(form, "RepeatCmd");
-            List<UInt16Pair> result = new List<UInt16Pair>();
-            for (int i = 0; i < 32; i++)
-                for (int j = 0; j < 4; j++)
-                    result.AddRange(used[i, j].Select(a => new UInt16Pair(i, j, a)));
-            return result;
-        }
-
-        internal struct UInt16Pair
-        {
-            public int Slave, Table, Address;
-            public UInt16Pair(int slave, int table, int address) { Slave = slave; Table = table; Address = address; }
+            return used.Cast<List<ushort>>().SelectMany(addresses => addresses.Select(a => (int)a)).ToList();
         }
 
         private static string[] Column(DataGridView grid, string column)
@@ -48,14 +39,14 @@ namespace Config_Utility.Tests
                 Ui.ClickCell(grid, "MappingModbus", 0);
                 Assert.Equal("MBSlave_1/AI0/10", grid.Rows[0].Cells["MappingModbus"].Value);
                 Assert.Equal("Int16", grid.Rows[0].Cells["DOUnit"].Value);
-                Assert.Equal(new[] { 10 }, Used(form).Select(u => u.Address));
+                Assert.Equal(new[] { 10 }, Used(form));
 
                 AddObject(form, "PhV");
                 Ui.Click(form, "button1");
                 string[] mapped = Column(grid, "MappingModbus");
                 Assert.Equal(13, mapped.Distinct().Count());
                 Assert.All(mapped, m => Assert.StartsWith("MBSlave_1/AI0/", m));
-                Assert.Equal(mapped.Select(m => int.Parse(m.Split('/')[2])).OrderBy(a => a), Used(form).Select(u => u.Address).OrderBy(a => a));
+                Assert.Equal(mapped.Select(m => int.Parse(m.Split('/')[2])).OrderBy(a => a), Used(form).OrderBy(a => a));
             });
         }
 
