@@ -638,7 +638,7 @@ namespace Config_Utility
         }
         private void dataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            DataGridView table= (DataGridView)tabControl2.TabPages[tabControl2.SelectedIndex].Controls[0];
+            DataGridView table= (DataGridView)sender;
 
             if (e.ColumnIndex == table.Columns["DOName"].Index)
             {

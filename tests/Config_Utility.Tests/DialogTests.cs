@@ -203,6 +203,8 @@ namespace Config_Utility.Tests
                 Ui.OnDialog<Form>(dialog => Ui.AnswerFileDialog(dialog, path));
                 Ui.Menu(opened, "openToolStripMenuItem");
                 before.AssertSame(Snapshot.Of(opened));
+                // Loading rows into nodes other than the selected one raises no duplicate-name warning.
+                Assert.DoesNotContain(Ui.Messages, m => m.Contains("already existing"));
             });
         }
     }
