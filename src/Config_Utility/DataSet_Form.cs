@@ -338,6 +338,7 @@ namespace Config_Utility
             DataSet.Columns[5].Width = 70;
             DataSet.Columns[6].Visible = false;
             DataSet.Columns[7].Width = 70;
+            ((System.ComponentModel.ISupportInitialize)(DataSet)).EndInit();
             // The grid is added to DataSet_View before its name goes into the combo box. Selecting
             // the new item raises SelectedIndexChanged, and that handler needs a grid at the same
             // index.

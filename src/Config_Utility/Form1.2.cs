@@ -224,8 +224,9 @@ namespace Config_Utility
                         // Every address the command polls is recorded in the list for its function
                         // code. Function 3, start 10, length 4 adds 10, 11, 12 and 13 to
                         // CmdCount[2]. The function code must be at least 1, or the index becomes
-                        // -1 and throws.
-                        for (i = cmd_start_addr; i < cmd_start_addr + cmd_length; i++)
+                        // -1 and throws. The loop counts the length, so it ends even where the
+                        // range passes 65535 and the address wraps to 0.
+                        for (i = cmd_start_addr; (UInt16)(i - cmd_start_addr) < cmd_length; i++)
                         {
                             MB_Slave[m].CmdCount[cmd_mid - 1].Add(i);
                         }
@@ -416,6 +417,7 @@ namespace Config_Utility
                             dataGridView2.Columns[5].Width = 70;
                             dataGridView2.Columns[6].Visible = false;
                             dataGridView2.Columns[7].Width = 70;
+                            ((ISupportInitialize)dataGridView2).EndInit();
                             index++;
                             DataSet.Add(dataGridView2);
                         }

@@ -62,9 +62,9 @@ namespace Config_Utility
                 Tabtext = TB_Prefix.Text + CB_LN.SelectedItem.ToString() + TB_Instance.Text;
                 foreach (TabPage page in tabControl2.TabPages)
                 {
-                    // Contains is used, so an existing tab whose text includes the new name counts
-                    // as a duplicate. For example, an existing "GGIO12" refuses a new "GGIO1".
-                    if(page.Text.Contains(Tabtext))
+                    // Only the same name counts as a duplicate, so an existing "GGIO12" still
+                    // allows a new "GGIO1".
+                    if(page.Text == Tabtext)
                     {
                         MessageBox.Show("Logic Node NameDuplicate", "warn", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
@@ -79,6 +79,10 @@ namespace Config_Utility
             // The LN_table row is added before the class branches, so a class not listed below
             // still gets a row. Its tab is added with empty text.
             LN_table.Rows.Add(LNdr);
+            // The first node fills the object list afresh, so objects of cleared or deleted nodes
+            // are not kept.
+            if (tabControl2.TabCount == 0)
+                CB_DataObject.Items.Clear();
             
             if (CB_LN.SelectedItem.ToString() == "CSWI")
             {
@@ -116,19 +120,20 @@ namespace Config_Utility
             else if (CB_LN.SelectedItem.ToString() == "MHAI")
             {
                 tp.Text = TB_Prefix.Text + CB_LN.SelectedItem.ToString() + TB_Instance.Text;
-                // This branch adds its objects every time an MHAI node is added, whatever tabs
-                // already exist.
-                CB_DataObject.Items.Add("Hz");
-                CB_DataObject.Items.Add("HKf");
-                CB_DataObject.Items.Add("ThdA");
-                CB_DataObject.Items.Add("ThdOddA");
-                CB_DataObject.Items.Add("ThdEvnA");
-                CB_DataObject.Items.Add("ThdPhV");
-                CB_DataObject.Items.Add("ThdOddPhV");
-                CB_DataObject.Items.Add("ThdPPV");
-                CB_DataObject.Items.Add("ThdOddPPV");
-                CB_DataObject.Items.Add("ThdEvnPPV");
-                CB_DataObject.Items.Add("HCfA");
+                if (tabControl2.TabCount == 0)
+                {
+                    CB_DataObject.Items.Add("Hz");
+                    CB_DataObject.Items.Add("HKf");
+                    CB_DataObject.Items.Add("ThdA");
+                    CB_DataObject.Items.Add("ThdOddA");
+                    CB_DataObject.Items.Add("ThdEvnA");
+                    CB_DataObject.Items.Add("ThdPhV");
+                    CB_DataObject.Items.Add("ThdOddPhV");
+                    CB_DataObject.Items.Add("ThdPPV");
+                    CB_DataObject.Items.Add("ThdOddPPV");
+                    CB_DataObject.Items.Add("ThdEvnPPV");
+                    CB_DataObject.Items.Add("HCfA");
+                }
             }
             else if (CB_LN.SelectedItem.ToString() == "MMTR")
             {
@@ -355,7 +360,10 @@ namespace Config_Utility
 
         private void BTN_ObjectAdd_Click(object sender, EventArgs e)
         {
-            // A tab must be selected. The grid is taken as its first control.
+            // A tab must be selected. The grid is taken as its first control. With no node there is
+            // nothing to add to.
+            if (tabControl2.SelectedIndex < 0)
+                return;
             DataGridView DO_grid = (DataGridView)tabControl2.TabPages[tabControl2.SelectedIndex].Controls[0];
             String find_object = "";
             String Object_type = "";

@@ -158,7 +158,9 @@ namespace Config_Utility
                         }
                         #endregion  
 
-                        if (selectedRow.Cells["MappingModbus"].Value != null)
+                        // The rows of one object share its DOName, so any mapped row of the group
+                        // counts, not only the selected one.
+                        if (tb.Rows.Cast<DataGridViewRow>().Any(r => r.Cells["DOName"].Value.ToString() == selectedRow.Cells["DOName"].Value.ToString() && r.Cells["MappingModbus"].Value != null))
                         {
                             #region 2 RepeatCmd recycle
                             int j = 1;
@@ -272,7 +274,7 @@ namespace Config_Utility
                                 j = 2;
                             }
 
-                            // When the selected row has no mapping, nothing is freed. rowIndex is
+                            // When no row of the group has a mapping, nothing is freed. rowIndex is
                             // still moved to the group end, so the removal block can subtract the
                             // same count in both branches.
                             while (j > 0)
@@ -382,21 +384,13 @@ namespace Config_Utility
                 #endregion 
 
                 #region 4 RepeatCmd recycle
-                if (tb.Rows.Count > 0)
+                // Each object is deleted as Delete does it, so only the addresses this node holds
+                // are freed and those of other nodes stay in use.
+                while (tb.Rows.Count > 0)
                 {
-                    tb.Rows.Clear();
-                }
-
-                // Rebuilds the address registry for all 32 device numbers and all 4 data types
-                // (DO, DI, AO, AI). These are the same indices that dID and DataType_Value use
-                // when deleting.
-                for (int i = 0; i < 32; i++)
-                {
-                    for (int j = 0; j < 4; j++)
-                    {
-                        RepeatCmd[i, j] = new List<UInt16>();
-                        RepeatCmd[i, j].Clear();
-                    }
+                    tb.ClearSelection();
+                    tb.Rows[0].Selected = true;
+                    BTN_ObjectDelete_Click(sender, e);
                 }
                 #endregion
 

@@ -32,7 +32,7 @@ namespace Config_Utility
 			xmlMainTag.SetAttribute("xmlns", "http://www.iec.ch/61850/2003/SCL");
 			// The attribute is built separately so it carries the xsi prefix. Its value is the SCL
 			// namespace paired with the schema file name.
-			XmlAttribute attribute = xmlDoc.CreateAttribute("xsi", "schemaLocation", " ");
+			XmlAttribute attribute = xmlDoc.CreateAttribute("xsi", "schemaLocation", "http://www.w3.org/2001/XMLSchema-instance");
 			attribute.Value = "http://www.iec.ch/61850/2003/SCL SCL.xsd";
 			xmlMainTag.Attributes.Append(attribute);
 			xmlMainTag.SetAttribute("xmlns:xsi", "http://www.w3.org/2001/XMLSchema-instance");

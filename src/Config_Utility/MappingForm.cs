@@ -1,6 +1,7 @@
 using Config_Utility.Page;
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -226,12 +227,40 @@ namespace Config_Utility
             dataGridViewM.CurrentCell = null;
             SelectedValue = "";
 
-            // At least one row must be listed, because with none Rows[0] throws. The mapping
-            // handler is called directly, so it runs on load whether or not the click check
-            // enabled the button.
-            dataGridViewM.Rows[0].Selected = true;
-            dataGridViewM_CellClick(dataGridViewM, new DataGridViewCellEventArgs(0, 0));
-            BTN_Mapping_Click(sender, e);
+            // The first listed row is mapped at once when it passes the click check. With no row
+            // listed, or a row that fails the check, the dialog stays open for the user.
+            if (dataGridViewM.Rows.Count > 0)
+            {
+                dataGridViewM.Rows[0].Selected = true;
+                dataGridViewM_CellClick(dataGridViewM, new DataGridViewCellEventArgs(0, 0));
+                if (BTN_Mapping.Enabled)
+                    BTN_Mapping_Click(sender, e);
+            }
+        }
+
+        /// <summary>
+        /// Frees the registers of the point's previous mapping (MBAddress) on the device it names,
+        /// as many as the unit of that device's command holding the address takes.
+        /// </summary>
+        private void FreePreviousMapping()
+        {
+            if (MBAddress == "")
+                return;
+            string[] tmp = MBAddress.Split('/');
+            ushort address = ushort.Parse(tmp[2]);
+            int size = 2;
+            foreach (DataRow row in MBList.Where(x => x.Name == tmp[0]).SelectMany(x => x.Modbus_Cmd_table.Rows.Cast<DataRow>()))
+            {
+                if (int.Parse(row["Function"].ToString()) == j + 1 && address >= ushort.Parse(row["Start Address"].ToString()) && address < ushort.Parse(row["Start Address"].ToString()) + ushort.Parse(row["Length"].ToString()))
+                {
+                    string unit = row["Unit"].ToString();
+                    size = unit == "Int64" ? 4 : (unit == "bit" || unit == "Int16" || unit == "UInt16") ? 1 : 2;
+                }
+            }
+            for (int n = 0; n < size; n++)
+            {
+                ReCmd[int.Parse(tmp[0].Split('_')[1]) - 1, j].Remove((ushort)(address + n));
+            }
         }
 
         void dataGridViewM_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -337,7 +366,6 @@ namespace Config_Utility
                 // same way in the last branch.
                 if (SelectedUnit == "Int64")//int64 add 4 cmd
                 {
-                    ushort subaddress = 0;
                     ushort tmpcmd = ushort.Parse(k.ToString());
                     // All four registers k..k+3 must be in the device's list, and none of them may
                     // be in use. The sums are int, so at k = 65535 the value 65536 never matches
@@ -350,25 +378,15 @@ namespace Config_Utility
                         if (!cmdinrelist)
                         {
                             // MBAddress is the point's previous mapping, in the same
-                            // "name/tag/address" form. As many of its registers are freed as the
-                            // new unit takes, starting at its address. With old address 200 and an
-                            // Int64 at 105, registers 105..108 are added and 200..203 removed.
-                            // Remove drops one occurrence and does nothing if the value is absent.
-                            if (MBAddress != "")
-                            {
-                                subaddress = ushort.Parse(MBAddress.Split('/')[2]);
-                            }
-
+                            // "name/tag/address" form. Its registers are freed on its own device,
+                            // as many as its old unit took. With an old Float at 200 and an Int64
+                            // at 105, registers 105..108 are added and 200..201 removed.
                             for (int asd = 0; asd < 4; asd++)
                             {
                                 ReCmd[i, j].Add(tmpcmd);
                                 tmpcmd++;
-                                if (MBAddress != "")
-                                {
-                                    ReCmd[i, j].Remove(subaddress);
-                                    subaddress++;
-                                }
                             }
+                            FreePreviousMapping();
 
                             this.DialogResult = DialogResult.OK;
                             this.Close();
@@ -386,21 +404,15 @@ namespace Config_Utility
                 else if (SelectedUnit == "bit" || SelectedUnit == "Int16" || SelectedUnit == "UInt16")
                 {
                     // A single register is added without a range or in-use check. The previous
-                    // address, if any, is freed.
+                    // mapping, if any, is freed.
                     ReCmd[i, j].Add(ushort.Parse(k.ToString()));
-
-                    if(MBAddress !="")
-                    {
-                        string[] tmp = MBAddress.Split('/');
-                        ReCmd[i, j].Remove(ushort.Parse(tmp[2]));
-                    }
+                    FreePreviousMapping();
 
                     this.DialogResult = DialogResult.OK;
                     this.Close();
                 }
                 else//float、int32 add 2 cmd
                 {
-                    ushort subaddress = 0;
                     ushort tmpcmd = ushort.Parse(k.ToString());
                     bool cmdinmblist = MBList[i].CmdCount[j].Exists(delegate(ushort x) { return x == tmpcmd; }) && MBList[i].CmdCount[j].Exists(delegate(ushort x) { return x == tmpcmd + 1; });
                     bool cmdinrelist = ReCmd[i, j].Exists(delegate(ushort x) { return x == tmpcmd; }) || ReCmd[i, j].Exists(delegate(ushort x) { return x == tmpcmd + 1; });
@@ -409,21 +421,12 @@ namespace Config_Utility
                     {
                         if (!cmdinrelist)
                         {
-                            if (MBAddress != "")
-                            {
-                                subaddress = ushort.Parse(MBAddress.Split('/')[2]);
-                            }
-
                             for (int asd = 0; asd < 2; asd++)
                             {
                                 ReCmd[i, j].Add(tmpcmd); 
                                 tmpcmd++;
-                                if (MBAddress != "")
-                                {
-                                    ReCmd[i, j].Remove(subaddress);
-                                    subaddress++;
-                                }
                             }
+                            FreePreviousMapping();
 
                             this.DialogResult = DialogResult.OK;
                             this.Close();

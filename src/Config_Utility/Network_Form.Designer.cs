@@ -451,7 +451,7 @@ namespace Config_Utility
             {
                 for (i = 0; i <= 3; i++)
                 {
-                    if ((System.Convert.ToInt32(commandLine[i]) > 255))
+                    if (!byte.TryParse(commandLine[i], out _))
                     {
                         System.Windows.Forms.MessageBox.Show("LAN1: Wrong IP");
                         return;
@@ -469,7 +469,7 @@ namespace Config_Utility
             {
                 for (i = 0; i <= 3; i++)
                 {
-                    if ((System.Convert.ToInt32(commandLine[i]) > 255))
+                    if (!byte.TryParse(commandLine[i], out _))
                     {
                         System.Windows.Forms.MessageBox.Show("LAN1: Wrong Mask");
                         return;
@@ -487,7 +487,7 @@ namespace Config_Utility
             {
                 for (i = 0; i <= 3; i++)
                 {
-                    if ((System.Convert.ToInt32(commandLine[i]) > 255))
+                    if (!byte.TryParse(commandLine[i], out _))
                     {
                         System.Windows.Forms.MessageBox.Show("LAN1: Wrong Gateway");
                         return;
@@ -527,7 +527,7 @@ namespace Config_Utility
             {
                 for (i = 0; i <= 3; i++)
                 {
-                    if ((System.Convert.ToInt32(commandLine[i]) > 255))
+                    if (!byte.TryParse(commandLine[i], out _))
                     {
                         System.Windows.Forms.MessageBox.Show("LAN2: Wrong IP");
                         return;
@@ -545,7 +545,7 @@ namespace Config_Utility
             {
                 for (i = 0; i <= 3; i++)
                 {
-                    if ((System.Convert.ToInt32(commandLine[i]) > 255))
+                    if (!byte.TryParse(commandLine[i], out _))
                     {
                         System.Windows.Forms.MessageBox.Show("LAN2: Wrong Mask");
                         return;

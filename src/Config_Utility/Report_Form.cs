@@ -212,9 +212,9 @@ namespace Config_Utility
             if (Check_CR.Checked)
                 Opt |= (1 << 7);
 
-            // The grid row index is used as the table row index. This holds while the grid shows
-            // the rows in table order.
-            DataRow row = Report_Table.Rows[DGV_RCB.SelectedRows[0].Index];
+            // The table row is the one bound to the selected grid row, whatever order the grid
+            // shows the rows in.
+            DataRow row = ((DataRowView)DGV_RCB.SelectedRows[0].DataBoundItem).Row;
             row["name"] = TB_Name.Text;
             row["datSet"] = CB_DataSet.SelectedItem.ToString();
             row["rptID"] = TB_rptID.Text;
@@ -238,7 +238,9 @@ namespace Config_Utility
         /// </summary>
         private void DGV_RCB_SelectionChanged(object sender, EventArgs e)
         {
-            if (DGV_RCB.SelectedRows.Count <= 0 ) return;
+            // Under Mono, deleting a row selects the next one while its values are still being
+            // moved, so a row that shows no name yet is skipped.
+            if (DGV_RCB.SelectedRows.Count <= 0 || DGV_RCB.SelectedRows[0].Cells["name"].Value == null) return;
 
             byte Opt = 0;
             UInt32 intgPd = 0;

@@ -114,17 +114,17 @@ namespace IEC61850_Utility
             try
             {
                 // Empty, negative or non-numeric text, or values above 4294967295, fail to parse.
-                // intgPd then keeps its earlier value, and the dialog still returns OK.
+                // The dialog then stays open, so no wrong period is applied.
                 intgPd = UInt32.Parse(TB_intgPd.Text);
             }
             catch
             {
                 MessageBox.Show("Integrity Period Error");
+                return;
             }
 
             try
             {
-                // The raw text is kept even when parsing failed above.
                 str_intgPd = TB_intgPd.Text;
                 str_rptID = TB_rptID.Text;
             }

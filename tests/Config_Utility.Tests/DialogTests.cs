@@ -34,6 +34,7 @@ namespace Config_Utility.Tests
                 Modbus_Page slave = Slave(form, 0);
                 ApplySlave(slave, "1");
                 AddCommand(slave, 3, "10", "20");
+                AddCommand(slave, 2, "0", "4");
                 DataGridView grid = AddLogicNode(form, "MMXU", "1");
                 AddObject(form, "Hz");
                 Ui.ClickCell(grid, "MappingModbus", 0);
@@ -41,12 +42,62 @@ namespace Config_Utility.Tests
                 Assert.Equal("Int16", grid.Rows[0].Cells["DOUnit"].Value);
                 Assert.Equal(new[] { 10 }, Used(form));
 
+                // Deleting a group from an unmapped row frees the addresses of its mapped rows.
+                AddObject(form, "PhV");
+                Ui.ClickCell(grid, "MappingModbus", 1);
+                grid.ClearSelection();
+                grid.Rows[2].Selected = true;
+                Ui.Click(form, "BTN_ObjectDelete");
+                Assert.Equal(new[] { 10 }, Used(form));
+
+                // A mapping in a command other than the selected one still keeps the page.
+                DataGridView commands = Ui.Find<DataGridView>(slave, "dataGridView1");
+                commands.ClearSelection();
+                commands.Rows[0].Selected = true;
+                Ui.Click(slave, "BTN_Close");
+                Assert.Equal("Address has been selected in the Object Mapping. Please delete the object first.", Ui.Messages.Last());
+                Assert.Same(slave, Slave(form, 0));
+
                 AddObject(form, "PhV");
                 Ui.Click(form, "button1");
                 string[] mapped = Column(grid, "MappingModbus");
                 Assert.Equal(13, mapped.Distinct().Count());
                 Assert.All(mapped, m => Assert.StartsWith("MBSlave_1/AI0/", m));
-                Assert.Equal(mapped.Select(m => int.Parse(m.Split('/')[2])).OrderBy(a => a), Used(form).OrderBy(a => a));
+                List<int> addresses = mapped.Select(m => int.Parse(m.Split('/')[2])).OrderBy(a => a).ToList();
+                Assert.Equal(addresses, Used(form).OrderBy(a => a));
+
+                // Clearing one node frees its own addresses only.
+                DataGridView other = AddLogicNode(form, "MMXU", "2");
+                AddObject(form, "Hz");
+                Ui.ClickCell(other, "MappingModbus", 0);
+                Ui.Click(form, "BTN_ObjectClear");
+                Assert.Equal(addresses, Used(form).OrderBy(a => a));
+
+                // A point moved to another slave and unit frees its old registers on the old slave.
+                Ui.Find<TabControl>(form, "tabControl1").SelectedIndex = 1;
+                Modbus_Page second = Slave(form, 1);
+                ApplySlave(second, "2");
+                AddCommand(second, 3, "0", "2", 3);
+                for (int i = 0; i < 8; i++)
+                {
+                    AddObject(form, "Hz");
+                }
+                Ui.Click(form, "button1");
+                Assert.Equal("MBSlave_2/AI0/0", other.Rows[7].Cells["MappingModbus"].Value);
+                other.ClearSelection();
+                other.Rows[0].Selected = true;
+                Ui.Click(form, "BTN_ObjectDelete");
+                Ui.ClickCell(other, "MappingModbus", 6);
+                Assert.Equal("MBSlave_1/AI0/23", other.Rows[6].Cells["MappingModbus"].Value);
+                Assert.Empty(((List<ushort>[,])Ui.Field(form, "RepeatCmd"))[1, 3]);
+
+                // With every address in use the dialog lists nothing and maps nothing.
+                AddObject(form, "Hz");
+                Ui.ClickCell(other, "MappingModbus", 7);
+                AddObject(form, "Hz");
+                Ui.OnDialog<MappingForm>(dialog => dialog.Close());
+                Ui.ClickCell(other, "MappingModbus", 8);
+                Assert.Null(other.Rows[8].Cells["MappingModbus"].Value);
             });
         }
 
@@ -127,14 +178,17 @@ namespace Config_Utility.Tests
                     Ui.Click(dialog, "BTN_Create");
                     Ui.Type(dialog, "TB_rptID", "RPT2");
                     Ui.Click(dialog, "BTN_Create");
+                    // Sorted as a header click sorts it, the grid shows RP2 above RP1.
                     DataGridView grid = Ui.Find<DataGridView>(dialog, "DGV_RCB");
+                    grid.Sort(grid.Columns["name"], System.ComponentModel.ListSortDirection.Descending);
                     grid.ClearSelection();
-                    grid.Rows[0].Selected = true;
+                    grid.Rows[1].Selected = true;
                     Ui.Type(dialog, "TB_intgPd", "2000");
                     dialog.Check_GI.Checked = true;
                     Ui.Click(dialog, "BTN_Modify");
+                    Assert.Equal(new object[] { "RP1", "RP2" }, reports.Rows.Cast<DataRow>().Select(r => r["name"]));
                     grid.ClearSelection();
-                    grid.Rows[1].Selected = true;
+                    grid.Rows[0].Selected = true;
                     Ui.Click(dialog, "BTN_Delete");
                     Ui.Click(dialog, "BTN_Finish");
                 });

@@ -131,9 +131,11 @@ namespace Config_Utility.Tests
                     Ui.Click(dialog, "BTN_Connect");
                     Assert.False(Ui.Find<Button>(dialog, "BTN_Connect").Enabled);
                     Assert.Equal(4, Ui.Find<TextBox>(dialog, "TB_IP2").Text.Split('.').Length);
-                    Ui.Type(dialog, "TB_MK1", "255.255.300.0");
+                    Ui.Type(dialog, "TB_IP1", "10.1..5");
                     Ui.Click(dialog, "BTN_SetAll");
                     Ui.Type(dialog, "TB_IP1", "10.1.1.5");
+                    Ui.Type(dialog, "TB_MK1", "255.255.300.0");
+                    Ui.Click(dialog, "BTN_SetAll");
                     Ui.Type(dialog, "TB_MK1", "255.255.0.0");
                     Ui.Type(dialog, "TB_IP2", "10.2.1.5");
                     Ui.Click(dialog, "BTN_SetAll");
@@ -147,7 +149,7 @@ namespace Config_Utility.Tests
                     dialog.Close();
                 });
                 Ui.Menu(form, "networkToolStripMenuItem");
-                Assert.Equal(new[] { "LAN1: Wrong Mask" }, Ui.Messages);
+                Assert.Equal(new[] { "LAN1: Wrong IP", "LAN1: Wrong Mask" }, Ui.Messages);
                 Assert.Equal("10.1.1.5 255.255.0.0", readBack);
                 Assert.Contains("IP[2]=10.2.1.5", File.ReadAllLines(settings));
             });
@@ -213,6 +215,9 @@ namespace Config_Utility.Tests
                         Assert.Equal("RPT1", Ui.Find<TextBox>(rcb, "TB_rptID").Text);
                         Assert.True(Ui.Find<CheckBox>(rcb, "Check_RFI").Checked);
                         Ui.Type(rcb, "TB_rptID", "NEWID");
+                        Ui.Type(rcb, "TB_intgPd", "soon");
+                        Ui.Click(rcb, "BTN_Enable");
+                        Assert.Equal(DialogResult.None, rcb.DialogResult);
                         Ui.Type(rcb, "TB_intgPd", "5000");
                         Ui.ClickControl(Ui.Find<CheckBox>(rcb, "Check_GI"));
                         Ui.ClickControl(Ui.Find<CheckBox>(rcb, "Check_SN"));

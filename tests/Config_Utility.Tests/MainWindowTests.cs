@@ -138,7 +138,8 @@ namespace Config_Utility.Tests
                 AddCommand(page, 2, "5", "4");
                 AddCommand(page, 3, "0", "3", 2);
                 AddCommand(page, 0, "0", "200");
-                Assert.Equal(new[] { "[Address : 5] has already existed!!", "Error Length!!", "Length should < 100" }, Ui.Messages);
+                AddCommand(page, 2, "65530", "10");
+                Assert.Equal(new[] { "[Address : 5] has already existed!!", "Error Length!!", "Length should < 100", "Error Length!!" }, Ui.Messages);
                 Assert.Single(page.Modbus_Cmd_table.Rows.Cast<DataRow>());
                 Assert.Equal(10, page.CmdCount[2].Count);
 
@@ -147,9 +148,10 @@ namespace Config_Utility.Tests
                 Assert.Empty(page.Modbus_Cmd_table.Rows);
                 Assert.Empty(page.CmdCount[2]);
 
-                slaves.SelectedIndex = 1;
-                Ui.Click(Slave(form, 1), "BTN_Close");
+                // The pages after a closed one are numbered again, tab and page alike.
+                Ui.Click(page, "BTN_Close");
                 Assert.Equal(new[] { "MBSlave_1", "New" }, slaves.TabPages.Cast<TabPage>().Select(p => p.Text));
+                Assert.Equal("MBSlave_1", Slave(form, 0).Name);
             });
         }
 
@@ -161,23 +163,33 @@ namespace Config_Utility.Tests
                 Form1 form = Ui.MainWindow();
                 ApplyGateway(form);
                 TabControl nodes = Ui.Find<TabControl>(form, "tabControl2");
+                ComboBox objects = Ui.Find<ComboBox>(form, "CB_DataObject");
                 AddLogicNode(form, "MMXU", "1", "Q");
+                AddLogicNode(form, "GGIO", "12");
                 AddLogicNode(form, "GGIO", "2");
-                Assert.Equal(new[] { "QMMXU1", "GGIO2" }, nodes.TabPages.Cast<TabPage>().Select(p => p.Text));
+                // A node added beside the selected one leaves the selected node's object list as it is.
+                Ui.Find<ComboBox>(form, "CB_LN").SelectedItem = "MHAI";
+                Ui.Type(form, "TB_Instance", "1");
+                Ui.Click(form, "BTN_LNAdd");
+                Assert.Equal(7, objects.Items.Count);
+                AddLogicNode(form, "GGIO", "1");
+                Assert.Equal(new[] { "QMMXU1", "GGIO12", "GGIO2", "MHAI1", "GGIO1" }, nodes.TabPages.Cast<TabPage>().Select(p => p.Text));
 
                 AddLogicNode(form, "GGIO", "");
                 AddLogicNode(form, "GGIO", "2");
                 Assert.Equal(new[] { "Please enter Instance", "Logic Node NameDuplicate" }, Ui.Messages);
-                Assert.Equal(2, nodes.TabPages.Count);
+                Assert.Equal(5, nodes.TabPages.Count);
 
                 nodes.SelectedIndex = 0;
                 Ui.Click(form, "BTN_LNDelete");
-                Assert.Equal(new[] { "GGIO2" }, nodes.TabPages.Cast<TabPage>().Select(p => p.Text));
+                Assert.Equal(new[] { "GGIO12", "GGIO2", "MHAI1", "GGIO1" }, nodes.TabPages.Cast<TabPage>().Select(p => p.Text));
                 Assert.Equal("GGIO", ((DataTable)Ui.Field(form, "LN_table")).Rows[0]["LN_Name"]);
 
                 Ui.Click(form, "BTN_LNClear");
                 Assert.Empty(nodes.TabPages);
                 Assert.Empty(((DataTable)Ui.Field(form, "LN_table")).Rows);
+                // With no node, adding an object does nothing.
+                Ui.Click(form, "BTN_ObjectAdd");
             });
         }
 

@@ -145,7 +145,8 @@ namespace Config_Utility.Page
         {
             bool OPP = true;
             ushort SA = 0, N = 0, PollingTime = 0;
-            ushort Exist0 = 0;
+            // An int, so the range checks below end even where SA + N passes 65535.
+            int Exist0 = 0;
             string Unit = "", Format = "";
 
             try
@@ -163,6 +164,8 @@ namespace Config_Utility.Page
                 N = UInt16.Parse(TB_Length.Text);
                 // Lengths above 100 are rejected. A length of 0 passes and claims no addresses.
                 if (N > 100) { OPP = false; MessageBox.Show("Length should < 100"); }
+                // The last address must still be a register address, at most 65535.
+                else if (SA + N > 65536) { OPP = false; MessageBox.Show("Error Length!!"); }
             }
             catch
             {
@@ -243,7 +246,7 @@ namespace Config_Utility.Page
                 // leaves CmdCount untouched.
                 for (Exist0 = SA; Exist0 < SA + N; Exist0++)
                 {
-                    CmdCount[CB_Function.SelectedIndex].Add(Exist0);
+                    CmdCount[CB_Function.SelectedIndex].Add((ushort)Exist0);
                 }
 
                 CmdNo++;
@@ -441,36 +444,37 @@ namespace Config_Utility.Page
                             string DataType = Command[1].Substring(0, 2);
                             ushort Address = UInt16.Parse(Command[2]);
 
-                            // This is the same check as Delete: a mapping inside the selected
-                            // command's range blocks removing the whole page.
+                            // This is Delete's check made for every command of the page: a mapping
+                            // inside any command's range blocks removing the whole page.
                             if (Slave == MainControl.TabPages[MainControl.SelectedIndex].Text)
                             {
-                                DataGridViewRow R = this.dataGridView1.SelectedRows[0];
-                                ushort Object_Fun = (ushort)R.Cells["Function"].Value;
-                                ushort Object_SA = (ushort)R.Cells["Start Address"].Value;
-                                ushort Object_LEN = (ushort)R.Cells["Length"].Value;
+                                foreach (DataGridViewRow R in this.dataGridView1.Rows)
+                                {
+                                    ushort Object_Fun = (ushort)R.Cells["Function"].Value;
+                                    ushort Object_SA = (ushort)R.Cells["Start Address"].Value;
+                                    ushort Object_LEN = (ushort)R.Cells["Length"].Value;
 
-                                if ((DataType == "DO") && ((Object_Fun == 1) && (Address >= Object_SA && Address < Object_SA + Object_LEN)))
-                                {
-                                    MessageBox.Show("Address has been selected in the Object Mapping. Please delete the object first.", "warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                    return;
+                                    if ((DataType == "DO") && ((Object_Fun == 1) && (Address >= Object_SA && Address < Object_SA + Object_LEN)))
+                                    {
+                                        MessageBox.Show("Address has been selected in the Object Mapping. Please delete the object first.", "warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                        return;
+                                    }
+                                    else if ((DataType == "DI") && ((Object_Fun == 2) && (Address >= Object_SA && Address < Object_SA + Object_LEN)))
+                                    {
+                                        MessageBox.Show("Address has been selected in the Object Mapping. Please delete the object first.", "warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                        return;
+                                    }
+                                    else if ((DataType == "AO") && ((Object_Fun == 3) && (Address >= Object_SA && Address < Object_SA + Object_LEN)))
+                                    {
+                                        MessageBox.Show("Address has been selected in the Object Mapping. Please delete the object first.", "warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                        return;
+                                    }
+                                    else if ((DataType == "AI") && ((Object_Fun == 4) && (Address >= Object_SA && Address < Object_SA + Object_LEN)))
+                                    {
+                                        MessageBox.Show("Address has been selected in the Object Mapping. Please delete the object first.", "warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                        return;
+                                    }
                                 }
-                                else if ((DataType == "DI") && ((Object_Fun == 2) && (Address >= Object_SA && Address < Object_SA + Object_LEN)))
-                                {
-                                    MessageBox.Show("Address has been selected in the Object Mapping. Please delete the object first.", "warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                    return;
-                                }
-                                else if ((DataType == "AO") && ((Object_Fun == 3) && (Address >= Object_SA && Address < Object_SA + Object_LEN)))
-                                {
-                                    MessageBox.Show("Address has been selected in the Object Mapping. Please delete the object first.", "warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                    return;
-                                }
-                                else if ((DataType == "AI") && ((Object_Fun == 4) && (Address >= Object_SA && Address < Object_SA + Object_LEN)))
-                                {
-                                    MessageBox.Show("Address has been selected in the Object Mapping. Please delete the object first.", "warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                    return;
-                                }
-
                             }
                         }
                         
@@ -493,12 +497,12 @@ namespace Config_Utility.Page
                 //Ensure Slave Device Name in order
                 for (int i = 0; i < MainControl.TabPages.Count-1; i++)
                 {
-                    // The loop bound skips the last tab. A tab is renamed only when a page named
-                    // "MB_" plus its current text is in MainList.
-                    SlaveNo = MainList.FindIndex(x => x.Name == ("MB_" + MainControl.TabPages[i].Text));
+                    // The loop bound skips the last tab, the "New" tab. A tab and its page carry the
+                    // same name, as AddNewPage gives them.
+                    SlaveNo = MainList.FindIndex(x => x.Name == MainControl.TabPages[i].Text);
                     if (SlaveNo >= 0)
                     {
-                        MainControl.TabPages[i].Text = "Slave_" + (i + 1).ToString();
+                        MainControl.TabPages[i].Text = "MBSlave_" + (i + 1).ToString();
                         MainList[SlaveNo].Name = "MBSlave_" + (i + 1).ToString();
                     }
                 }
