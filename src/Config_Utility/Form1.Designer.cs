@@ -3,7 +3,7 @@ namespace Config_Utility
     partial class Form1
     {
         /// <summary>
-        /// Required designer variable. Dispose (Form1.5.cs) disposes it.
+        /// Required designer variable. Dispose (Form1.DataObjects.cs) disposes it.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
