@@ -81,7 +81,7 @@ namespace Config_Utility
                         DataGridViewRow selectedRow = tb.SelectedRows[0];
                         int rowIndex = tb.SelectedRows[0].Index;
 
-                        #region 1 get selected row table index
+                        #region Get selected row table index
                         // Objects of class WYE, DEL, SEQ, DPC and BCR take several consecutive
                         // rows, one per sub-attribute. The "sub" value gives the clicked row's
                         // offset inside its group, so this chain moves rowIndex back to the
@@ -162,7 +162,7 @@ namespace Config_Utility
                         // counts, not only the selected one.
                         if (tb.Rows.Cast<DataGridViewRow>().Any(r => r.Cells["DOName"].Value.ToString() == selectedRow.Cells["DOName"].Value.ToString() && r.Cells["MappingModbus"].Value != null))
                         {
-                            #region 2 RepeatCmd recycle
+                            #region RepeatCmd recycle
                             int j = 1;
 
                             // The row count per class must agree with the offsets above and with
@@ -252,7 +252,7 @@ namespace Config_Utility
                         }
                         else
                         {
-                            #region 3 RepeatCmd recycle
+                            #region RepeatCmd recycle
                             int j = 1;
 
                             classType = Get_ObjectType(selectedRow.Cells["DOType"].Value.ToString());
@@ -383,7 +383,7 @@ namespace Config_Utility
                 }
                 #endregion 
 
-                #region 4 RepeatCmd recycle
+                #region RepeatCmd recycle
                 // Each object is deleted as Delete does it, so only the addresses this node holds
                 // are freed and those of other nodes stay in use.
                 while (tb.Rows.Count > 0)
@@ -691,6 +691,5 @@ namespace Config_Utility
             }
             base.Dispose(disposing);
         }
-        //------------------------------end------------------------------
     }
 }
