@@ -308,8 +308,8 @@ namespace Config_Utility
             StreamReader FilePath = new StreamReader(FilePathStr);
             FilePath.Close();
             int IEC61850_server_port;
-            ushort gatewayReport_Option;
-            ushort gatewayReport_integrity;
+            ushort gatewayReport_trgOps;
+            ushort gatewayReport_optFields;
 
             string IED_Name, LD_Name,MMS_server_connection_name;
 
@@ -695,53 +695,53 @@ namespace Config_Utility
                         _ReportForm.TB_Name.Text    = value5[0].StringValue;
                         _ReportForm.TB_rptID.Text   = value5[1].StringValue;
                         // Report arrays are read by fixed position: 0 name, 1 rptID, 3 dataset
-                        // name, 4 option bits, 5 trigger bits, 7 integrity period.
+                        // name, 4 trigger bits, 5 optional-field bits, 7 integrity period.
                         _ReportForm.TB_intgPd.Text  = value5[7].StringValue;
 
                         // FindStringExact returns -1 when the dataset name is not in the combo,
                         // which clears the selection rather than throwing.
                         _ReportForm.CB_DataSet.SelectedIndex = _ReportForm.CB_DataSet.FindStringExact(value5[3].StringValue);
-                        #region option flag
+                        #region trgOps flag
                         try
                         {
                             // A value that is missing or not numeric falls back to 0, which leaves
                             // every option unchecked instead of aborting the load. Values above
                             // 65535 are truncated by the ushort cast.
-                            gatewayReport_Option = (ushort)int.Parse(value5[4].StringValue);
+                            gatewayReport_trgOps = (ushort)int.Parse(value5[4].StringValue);
                         }
                         catch
                         {
-                            gatewayReport_Option = 0;
+                            gatewayReport_trgOps = 0;
                         }
-                        // Option bits: 1 dchg, 2 qchg, 4 dupd, 8 integrity, 16 GI. For example, 25
+                        // Trigger bits: 1 dchg, 2 qchg, 4 dupd, 8 integrity, 16 GI. For example, 25
                         // sets dchg, integrity and GI.
-                        _ReportForm.Check_dchg.Checked = ((gatewayReport_Option & 1) == 1) ? true : false;
-                        _ReportForm.Check_qchg.Checked = ((gatewayReport_Option & 2) == 2) ? true : false;
-                        _ReportForm.Check_dupd.Checked = ((gatewayReport_Option & 4) == 4) ? true : false;
+                        _ReportForm.Check_dchg.Checked = (gatewayReport_trgOps & 1) == 1;
+                        _ReportForm.Check_qchg.Checked = (gatewayReport_trgOps & 2) == 2;
+                        _ReportForm.Check_dupd.Checked = (gatewayReport_trgOps & 4) == 4;
 
-                        _ReportForm.Check_Integrity.Checked = ((gatewayReport_Option & 8) == 8) ? true : false;
-                        _ReportForm.Check_GI.Checked = ((gatewayReport_Option & 16) == 16) ? true : false;
+                        _ReportForm.Check_Integrity.Checked = (gatewayReport_trgOps & 8) == 8;
+                        _ReportForm.Check_GI.Checked = (gatewayReport_trgOps & 16) == 16;
                         #endregion
-                        #region trgOps flag
+                        #region optFields flag
                         try
                         {
-                            gatewayReport_integrity = (ushort)int.Parse(value5[5].StringValue);
+                            gatewayReport_optFields = (ushort)int.Parse(value5[5].StringValue);
                         }
                         catch
                         {
-                            gatewayReport_integrity = 0;
+                            gatewayReport_optFields = 0;
                         }
 
-                        // Trigger bits: 1 SN, 2 RTS, 4 RFI, 8 DSN, 16 DR, 32 BO, 64 EID, 128 CR.
-                        // For example, 3 sets SN and RTS.
-                        _ReportForm.Check_SN.Checked = ((gatewayReport_integrity & 1) != 0) ? true : false;
-                        _ReportForm.Check_RTS.Checked = ((gatewayReport_integrity & 2) != 0) ? true : false;
-                        _ReportForm.Check_RFI.Checked = ((gatewayReport_integrity & 4) != 0) ? true : false;
-                        _ReportForm.Check_DSN.Checked = ((gatewayReport_integrity & 8) != 0) ? true : false;
-                        _ReportForm.Check_DR.Checked = ((gatewayReport_integrity & 16) != 0) ? true : false;
-                        _ReportForm.Check_BO.Checked = ((gatewayReport_integrity & 32) != 0) ? true : false;
-                        _ReportForm.Check_EID.Checked = ((gatewayReport_integrity & 64) != 0) ? true : false;
-                        _ReportForm.Check_CR.Checked = ((gatewayReport_integrity & 128) != 0) ? true : false;
+                        // Optional-field bits: 1 SN, 2 RTS, 4 RFI, 8 DSN, 16 DR, 32 BO, 64 EID, 128
+                        // CR. For example, 3 sets SN and RTS.
+                        _ReportForm.Check_SN.Checked = (gatewayReport_optFields & 1) != 0;
+                        _ReportForm.Check_RTS.Checked = (gatewayReport_optFields & 2) != 0;
+                        _ReportForm.Check_RFI.Checked = (gatewayReport_optFields & 4) != 0;
+                        _ReportForm.Check_DSN.Checked = (gatewayReport_optFields & 8) != 0;
+                        _ReportForm.Check_DR.Checked = (gatewayReport_optFields & 16) != 0;
+                        _ReportForm.Check_BO.Checked = (gatewayReport_optFields & 32) != 0;
+                        _ReportForm.Check_EID.Checked = (gatewayReport_optFields & 64) != 0;
+                        _ReportForm.Check_CR.Checked = (gatewayReport_optFields & 128) != 0;
                         #endregion
 
                         _ReportForm.BTN_Create_Click(null, null);
