@@ -21,16 +21,16 @@ namespace Config_Utility
         /// tabs.
         /// </summary>
         public DataTable DataSet_Table = new DataTable();
-        public List<DataGridView> DataSet_View = new List<DataGridView>();
+        public List<DataGridView> DataSet_View;
         /// <summary>
         /// Logical-node rows with Prefix, LN_Name and Instance columns, used to split a node key
         /// back into its parts.
         /// </summary>
-        public DataTable LN_table2 = new DataTable();
+        public DataTable LN_table2;
         /// <summary>
         /// A set whose name appears in any row's "datSet" column cannot be deleted.
         /// </summary>
-        public DataTable Report_Table2 = new DataTable();
+        public DataTable Report_Table2;
         public int PageNumber;
         private TabControl tabControl2;
         private System.ComponentModel.IContainer components = null;
@@ -126,7 +126,6 @@ namespace Config_Utility
             dataGridView1.Columns["Data Object"].ReadOnly = true;
             dataGridView1.Columns["Data Object Name"].ReadOnly = true;
             dataGridView1.Columns["Unit"].ReadOnly = true;
-            dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
 
             // Each set passed in by the caller is put back on the form. Selecting its name raises
@@ -364,8 +363,7 @@ namespace Config_Utility
             {
                 return;
             }
-            DataGridView DataSet = new DataGridView();
-            DataSet = DataSet_View[CB_DataSet.SelectedIndex];
+            DataGridView DataSet = DataSet_View[CB_DataSet.SelectedIndex];
             // Names are compared as exact strings with the report's datSet value.
             foreach(DataRow rp in Report_Table2.Rows)
             {

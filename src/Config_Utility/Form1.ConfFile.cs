@@ -94,7 +94,6 @@ namespace Config_Utility
                 for (int j = 0; j < 4; j++)
                 {
                     RepeatCmd[k, j] = new List<UInt16>();
-                    RepeatCmd[k, j].Clear();
                 }
             }
             // Everything on the form is cleared before the file is parsed. A malformed file or a
@@ -203,9 +202,6 @@ namespace Config_Utility
                     }
                     else if (xn2.Name == "Command")
                     {
-                        cmd_mid = 0;
-                        cmd_start_addr = 0;
-                        cmd_length = 0;
                         DataRow dr_Temp = MB_Slave[m].Modbus_Cmd_table.NewRow();
                         dr_Temp["Function"] = xn2.Attributes["Function"].Value;
                         dr_Temp["Start Address"] = xn2.Attributes["StartAddr"].Value;

@@ -247,8 +247,6 @@ namespace Config_Utility
 				xmlReportControl.SetAttribute("indexed", "false");
 				xmlLN0.AppendChild(xmlReportControl);
 
-				xmlTrgOps = xmlDoc.CreateElement("TrgOps");
-
 				// byte.Parse throws on an empty, non-numeric or out-of-range cell (over 255), and
 				// that aborts the whole file. The value is a bit mask: bit 0 dchg, bit 1 qchg, bit
 				// 2 dupd, bit 3 period, bit 4 gi. For example, 19 (0x13) sets dchg, qchg and gi to
@@ -307,7 +305,6 @@ namespace Config_Utility
 				}
 
 				xmlReportControl.AppendChild(xmlTrgOps);
-				xmlOptFields = xmlDoc.CreateElement("OptFields");
 				xmlOptFields = xmlDoc.CreateElement("OptFields");
 				// Every OptFields attribute gets a false default here, and the bit tests below
 				// then overwrite each one.
@@ -392,7 +389,6 @@ namespace Config_Utility
 				}
 
 				xmlReportControl.AppendChild(xmlOptFields);
-				xmlRptEnabled = xmlDoc.CreateElement("RptEnabled");
 				xmlRptEnabled = xmlDoc.CreateElement("RptEnabled");
 				// Each configured report allows one enabled client instance.
 				xmlRptEnabled.SetAttribute("max", "1");

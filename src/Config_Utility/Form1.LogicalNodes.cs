@@ -33,10 +33,7 @@ namespace Config_Utility
             dgv.Columns["sub"].ReadOnly = true;
             // The Fill mode still keeps this column at least 160 pixels wide.
             dgv.Columns[3].MinimumWidth = 160;
-            // Only the last AutoSizeColumnsMode assignment stays in effect, so the columns fill
-            // the grid width.
-            dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
-            dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.DisplayedCells;
+            // The columns fill the grid width.
             dgv.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             ((DataGridViewTextBoxColumn)dgv.Columns["DOName"]).MaxInputLength = 12;
             dgv.CellClick += dataGridView_CellClick;
@@ -238,7 +235,6 @@ namespace Config_Utility
                 for (int j = 0; j < 4; j++)
                 {
                     RepeatCmd[i, j] = new List<UInt16>();
-                    RepeatCmd[i, j].Clear();
                 }
 
             }

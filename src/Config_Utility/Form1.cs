@@ -235,11 +235,6 @@ namespace Config_Utility
                 DownloadFile.Close();
 
                 textBox_SFTPStatus.Text += "OK!\r\n";
-
-                // Disconnect and Close are called a second time here. Both succeed again in this
-                // flow before parsing continues.
-                client.Disconnect();
-                DownloadFile.Close();
             }
             catch (Exception e1)
             {
@@ -294,7 +289,6 @@ namespace Config_Utility
                 for (int j = 0; j < 4; j++)
                 {
                     RepeatCmd[i, j] = new List<ushort>();
-                    RepeatCmd[i, j].Clear();
                 }
             }
 
@@ -335,7 +329,6 @@ namespace Config_Utility
                 for (int j = 0; j < 4; j++)
                 {
                     RepeatCmd[i, j] = new List<ushort>();
-                    RepeatCmd[i, j].Clear();
                 }
             }
 
@@ -453,7 +446,6 @@ namespace Config_Utility
                         StrDOUnit.Add(TomlArray[0].StringValue);
                         Bit_Reg++;
                     }
-                    Bit_Reg = 0;
                     // StrMapping and StrDOUnit accumulate across all logical nodes, so row Bit_Reg
                     // of this node's table sits at position Bit_Reg + o in those lists. Both lists
                     // must hold at least as many entries as the grid has rows, or the index throws

@@ -21,9 +21,9 @@ namespace Config_Utility
  
         public string AutoSelectedValue { get; private set; }
 
-        List<Modbus_Page> MBList = new List<Modbus_Page>();
+        List<Modbus_Page> MBList;
         DataGridView dataGridViewM = new DataGridView();
-        public List<UInt16>[,] ReCmd = new List<UInt16>[32, 4];
+        public List<UInt16>[,] ReCmd;
 
         string SameCmd = "";
         string OBtype = "";
@@ -74,15 +74,8 @@ namespace Config_Utility
             MBList = tmplist;
             OBtype = objecttype;
  
-            for (int row = 0; row < 32; row++)
-            {
-                for (int col = 0; col < 4; col++)
-                {
-                    ReCmd[row, col] = new List<UInt16>();
-                }
-            }
             // ReCmd now refers to the caller's array, so every Add and Remove in BTN_Mapping_Click
-            // changes the caller's lists. The lists allocated above are replaced.
+            // changes the caller's lists.
             ReCmd = RepeatCmd;
             MBAddress = Ads;
             subtype = sub;

@@ -335,7 +335,6 @@ namespace Config_Utility
         private int port = 12345;
 
         private System.Net.Sockets.TcpClient client = new System.Net.Sockets.TcpClient();
-        private System.Net.Sockets.NetworkStream stream;
 
         private System.Windows.Forms.TextBox TB_IP1;
         private System.Windows.Forms.TextBox TB_MK1;
@@ -580,12 +579,8 @@ namespace Config_Utility
                 return;
             }
 
-            string[] Address_LAN1 = null;
-            string[] Address_LAN2 = null;
-
-            Address_LAN1 = TB_IP1.Text.Split('.');
-
-            Address_LAN2 = TB_IP2.Text.Split('.');
+            string[] Address_LAN1 = TB_IP1.Text.Split('.');
+            string[] Address_LAN2 = TB_IP2.Text.Split('.');
 
             if ((Address_LAN1[0] == Address_LAN2[0] & Address_LAN1[1] == Address_LAN2[1] & Address_LAN1[2] == Address_LAN2[2]))
             {

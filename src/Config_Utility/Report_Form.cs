@@ -12,7 +12,7 @@ namespace Config_Utility
         /// Replaced in the constructor by the caller's table, so every add, change and delete here
         /// lands in that shared table.
         /// </summary>
-        private DataTable Report_Table = new DataTable();
+        private DataTable Report_Table;
 
         /// <summary>
         /// The table must already have the columns name, datSet, rptID, intgPd, TrgOps and

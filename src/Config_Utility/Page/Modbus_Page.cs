@@ -25,9 +25,9 @@ namespace Config_Utility.Page
         /// </summary>
         public bool Clear0; //disconnect clear to zero.
 
-        public TabControl MainControl = new TabControl(); //Main Tab Opened
-        public TabControl ObjectControl  = new TabControl(); //Object Control
-        public List<Modbus_Page> MainList = new List<Modbus_Page>();
+        public TabControl MainControl; //Main Tab Opened
+        public TabControl ObjectControl; //Object Control
+        public List<Modbus_Page> MainList;
 
         public Modbus_Page(TabControl tmpTabControl, List<Modbus_Page> tmplist, TabControl tmpTabContro2)
         {
@@ -487,11 +487,6 @@ namespace Config_Utility.Page
                 {
                     MainList[SlaveNo].Dispose();
                     MainList.RemoveAt(SlaveNo);
-                }
-                string tmpstr = "";
-                for (int i = 0; i < MainList.Count; i++)
-                {
-                    tmpstr = tmpstr + MainList[i].Name + "\r\n";
                 }
                 MainControl.TabPages.Remove(MainControl.SelectedTab);
                 //Ensure Slave Device Name in order
