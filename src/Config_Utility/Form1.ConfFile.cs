@@ -241,9 +241,9 @@ namespace Config_Utility
                 {
                     if (xn1.Name == "LN_NAME")
                     {
-                        TB_Prefix.Text = xn1.Attributes["Prefix"].Value.ToString();
-                        CB_LN.SelectedItem = xn1.Attributes["LN_Name"].Value.ToString();
-                        TB_Instance.Text = xn1.Attributes["Instance"].Value.ToString();
+                        TB_Prefix.Text = xn1.Attributes["Prefix"].Value;
+                        CB_LN.SelectedItem = xn1.Attributes["LN_Name"].Value;
+                        TB_Instance.Text = xn1.Attributes["Instance"].Value;
                         BTN_LNAdd_Click(this, EventArgs.Empty);
                     }
                     else if (xn1.Name == "DO")
@@ -252,16 +252,16 @@ namespace Config_Utility
                         // tabControl2 with the grid as its first control. The LN_NAME element
                         // therefore has to come before the DO elements of the same node.
                         DataGridView DO_Data = (DataGridView)tabControl2.TabPages[m].Controls[0];
-                        string DOType = xn1.Attributes["DOType"].Value.ToString();
-                        string DOName = xn1.Attributes["DOName"].Value.ToString();
-                        string DOsub = xn1.Attributes["subDO"].Value.ToString();
-                        string DOmb = xn1.Attributes["MappingModbus"].Value.ToString();
-                        string DOUnit = xn1.Attributes["DOUnit"].Value.ToString();
+                        string DOType = xn1.Attributes["DOType"].Value;
+                        string DOName = xn1.Attributes["DOName"].Value;
+                        string DOsub = xn1.Attributes["subDO"].Value;
+                        string DOmb = xn1.Attributes["MappingModbus"].Value;
+                        string DOUnit = xn1.Attributes["DOUnit"].Value;
                         string[] DOReplace = { DOType, DOName, DOsub, DOmb, DOUnit };
 
                         DO_Data.Rows.Add(DOReplace);
 
-                        (DO_Data.Rows[DO_Data.RowCount - 1].Cells["DOName"] as DataGridViewCell).Tag = DO_Data.Rows[DO_Data.RowCount - 1].Cells["DOName"].Value;
+                        DO_Data.Rows[DO_Data.RowCount - 1].Cells["DOName"].Tag = DO_Data.Rows[DO_Data.RowCount - 1].Cells["DOName"].Value;
 
 
                         // Add track point.
@@ -423,9 +423,9 @@ namespace Config_Utility
                             string LD_prefix = xn2.Attributes["Prefix"].Value;
                             string lnInst = xn2.Attributes["lnInst"].Value;
                             string fc = xn2.Attributes["fc"].Value;
-                            string doType = xn2.Attributes["doType"].Value.ToString();
+                            string doType = xn2.Attributes["doType"].Value;
                             string doName = xn2.Attributes["doName"].Value;
-                            string Unit = xn2.Attributes["Unit"].Value.ToString();
+                            string Unit = xn2.Attributes["Unit"].Value;
                             string daName = "";
 
                             if (xn2.Attributes["daName"] != null)

@@ -144,7 +144,7 @@ namespace Config_Utility
                             {
                                 if (MBList[i].CmdCount[j][k] >= ushort.Parse(MBList[i].Modbus_Cmd_table.Rows[l]["Start Address"].ToString()) && MBList[i].CmdCount[j][k] < ushort.Parse(MBList[i].Modbus_Cmd_table.Rows[l]["Start Address"].ToString()) + ushort.Parse(MBList[i].Modbus_Cmd_table.Rows[l]["Length"].ToString()))
                                 {
-                                    CmdRow = ushort.Parse(l.ToString());
+                                    CmdRow = (ushort)l;
                                     Unit = MBList[i].Modbus_Cmd_table.Rows[l]["Unit"].ToString();
                                 }
                             }
@@ -359,7 +359,7 @@ namespace Config_Utility
                 // same way in the last branch.
                 if (SelectedUnit == "Int64")//int64 add 4 cmd
                 {
-                    ushort tmpcmd = ushort.Parse(k.ToString());
+                    ushort tmpcmd = (ushort)k;
                     // All four registers k..k+3 must be in the device's list, and none of them may
                     // be in use. The sums are int, so at k = 65535 the value 65536 never matches
                     // and the check fails instead of wrapping.
@@ -398,7 +398,7 @@ namespace Config_Utility
                 {
                     // A single register is added without a range or in-use check. The previous
                     // mapping, if any, is freed.
-                    ReCmd[i, j].Add(ushort.Parse(k.ToString()));
+                    ReCmd[i, j].Add((ushort)k);
                     FreePreviousMapping();
 
                     this.DialogResult = DialogResult.OK;
@@ -406,7 +406,7 @@ namespace Config_Utility
                 }
                 else//float、int32 add 2 cmd
                 {
-                    ushort tmpcmd = ushort.Parse(k.ToString());
+                    ushort tmpcmd = (ushort)k;
                     bool cmdinmblist = MBList[i].CmdCount[j].Exists(delegate(ushort x) { return x == tmpcmd; }) && MBList[i].CmdCount[j].Exists(delegate(ushort x) { return x == tmpcmd + 1; });
                     bool cmdinrelist = ReCmd[i, j].Exists(delegate(ushort x) { return x == tmpcmd; }) || ReCmd[i, j].Exists(delegate(ushort x) { return x == tmpcmd + 1; });
 
