@@ -578,7 +578,7 @@ namespace Config_Utility
         /// one of the cell's items, because a combo cell reports a DataError for a value outside
         /// its Items.
         /// </summary>
-        public void BTN_AddData_By_TomlFile(int CB_DataSet_SenelctedIndex, string LogicNode, string DataObjectFC, string DataObjectName, string Sub, DataTable LN_table)
+        public void BTN_AddData_By_TomlFile(int dataSetIndex, string LogicNode, string DataObjectFC, string DataObjectName, string Sub, DataTable LN_table)
         {
             string LN_name = "";
             string LN_prefix = "";
@@ -613,7 +613,7 @@ namespace Config_Utility
                     
             }
             string[] Row = { LN_name, LN_prefix, LN_inst, DataObjectFC, DOType, DataObjectName, Unit, "ALL" };
-            DataSet_View[CB_DataSet_SenelctedIndex].Rows.Add(Row);
+            DataSet_View[dataSetIndex].Rows.Add(Row);
             ObjectType = Get_ObjectType(DOType);
             // Status-type Sub values are used as given, with no short-name mapping, so the file
             // must already hold "ALL", "stVal", "q" or "t".
@@ -626,8 +626,8 @@ namespace Config_Utility
                 da.Items.Add("t");
                 da.Value = Sub;
                 da.FlatStyle = FlatStyle.Flat;
-                DataSet_View[CB_DataSet_SenelctedIndex].Rows[DataSet_View[CB_DataSet_SenelctedIndex].RowCount - 1].Cells["daName"] = da;
-                DataSet_View[CB_DataSet_SenelctedIndex].Rows[DataSet_View[CB_DataSet_SenelctedIndex].RowCount - 1].Cells["daName"].Style.BackColor = System.Drawing.Color.White;
+                DataSet_View[dataSetIndex].Rows[DataSet_View[dataSetIndex].RowCount - 1].Cells["daName"] = da;
+                DataSet_View[dataSetIndex].Rows[DataSet_View[dataSetIndex].RowCount - 1].Cells["daName"].Style.BackColor = System.Drawing.Color.White;
             }
             else if (ObjectType == "BCR")
             {
@@ -639,8 +639,8 @@ namespace Config_Utility
                 da.Items.Add("t");
                 da.Value = Sub;
                 da.FlatStyle = FlatStyle.Flat;
-                DataSet_View[CB_DataSet_SenelctedIndex].Rows[DataSet_View[CB_DataSet_SenelctedIndex].RowCount - 1].Cells["daName"] = da;
-                DataSet_View[CB_DataSet_SenelctedIndex].Rows[DataSet_View[CB_DataSet_SenelctedIndex].RowCount - 1].Cells["daName"].Style.BackColor = System.Drawing.Color.White;
+                DataSet_View[dataSetIndex].Rows[DataSet_View[dataSetIndex].RowCount - 1].Cells["daName"] = da;
+                DataSet_View[dataSetIndex].Rows[DataSet_View[dataSetIndex].RowCount - 1].Cells["daName"].Style.BackColor = System.Drawing.Color.White;
             }
             else
             {                
@@ -918,10 +918,10 @@ namespace Config_Utility
                 }
                 da.Value = Sub;
                 da.FlatStyle = FlatStyle.Flat;
-                DataSet_View[CB_DataSet_SenelctedIndex].Rows[DataSet_View[CB_DataSet_SenelctedIndex].RowCount - 1].Cells["daName"] = da;
-                DataSet_View[CB_DataSet_SenelctedIndex].Rows[DataSet_View[CB_DataSet_SenelctedIndex].RowCount - 1].Cells["daName"].Style.BackColor = System.Drawing.Color.White;
+                DataSet_View[dataSetIndex].Rows[DataSet_View[dataSetIndex].RowCount - 1].Cells["daName"] = da;
+                DataSet_View[dataSetIndex].Rows[DataSet_View[dataSetIndex].RowCount - 1].Cells["daName"].Style.BackColor = System.Drawing.Color.White;
             }
-            DataSet_View[CB_DataSet_SenelctedIndex].Rows[0].Cells["daName"].Style.BackColor = System.Drawing.Color.White;
+            DataSet_View[dataSetIndex].Rows[0].Cells["daName"].Style.BackColor = System.Drawing.Color.White;
         }
 
         /// <summary>

@@ -153,7 +153,7 @@ namespace Config_Utility
                 count[m, 1] = 0;
                 count[m, 2] = 0;
                 count[m, 3] = 0;
-                UInt16 cmd_start_addr = 0, cmd_mid, cmd_length = 0;
+                UInt16 cmd_start_addr = 0, cmd_function, cmd_length = 0;
 
                 // The XML may list more slaves than there are pages. One page is created per slave
                 // as it is reached, so slave m always has MB_Slave[m] and tab m when it is filled.
@@ -214,7 +214,7 @@ namespace Config_Utility
 
                         MB_Slave[m].Modbus_Cmd_table.Rows.Add(dr_Temp);
 
-                        cmd_mid = UInt16.Parse(xn2.Attributes["Function"].Value);
+                        cmd_function = UInt16.Parse(xn2.Attributes["Function"].Value);
                         cmd_start_addr = UInt16.Parse(xn2.Attributes["StartAddr"].Value);
                         cmd_length = UInt16.Parse(xn2.Attributes["Length"].Value);
                         // Every address the command polls is recorded in the list for its function
@@ -224,7 +224,7 @@ namespace Config_Utility
                         // range passes 65535 and the address wraps to 0.
                         for (i = cmd_start_addr; (UInt16)(i - cmd_start_addr) < cmd_length; i++)
                         {
-                            MB_Slave[m].CmdCount[cmd_mid - 1].Add(i);
+                            MB_Slave[m].CmdCount[cmd_function - 1].Add(i);
                         }
                     }
                 }
@@ -440,8 +440,8 @@ namespace Config_Utility
                             // The daName choices depend on the common data class found for the
                             // doType. A daName that is not among the cell's items is still
                             // assigned as the cell value.
-                            string Unit_Temp = Get_ObjectType(doType);
-                            if (Unit_Temp == "SPS" || Unit_Temp == "INS" || Unit_Temp == "SPC" || doType == "BatSt" || Unit_Temp == "DPC" || doType == "INC" || doType == "ENS")
+                            string classType = Get_ObjectType(doType);
+                            if (classType == "SPS" || classType == "INS" || classType == "SPC" || doType == "BatSt" || classType == "DPC" || doType == "INC" || doType == "ENS")
                             {
                                 // The row is added with "ALL" in the plain text column first. The
                                 // combo box cell then replaces that cell so it can carry the list
@@ -460,7 +460,7 @@ namespace Config_Utility
                                 DataSet[index - 1].Rows[DataSet[index - 1].RowCount - 1].Cells["daName"] = Cell2;
                                 DataSet[index - 1].Rows[DataSet[index - 1].RowCount - 1].Cells["daName"].Style.BackColor = System.Drawing.Color.White;
                             }
-                            else if (Unit_Temp == "BCR")
+                            else if (classType == "BCR")
                             {
                                 string[] Replace = { lnClass, LD_prefix, lnInst, fc, doType, doName, Unit, "ALL" };
 
@@ -485,7 +485,7 @@ namespace Config_Utility
 
                                 DataGridViewComboBoxCell Cell2 = new DataGridViewComboBoxCell();
                                 Cell2.Items.Add("ALL");
-                                if (Unit_Temp == "WYE")
+                                if (classType == "WYE")
                                 {
                                     Cell2.Items.Add("phsA.cVal.mag");
                                     Cell2.Items.Add("phsB.cVal.mag");
@@ -513,7 +513,7 @@ namespace Config_Utility
                                     Cell2.Items.Add("res.t");
 
                                 }
-                                else if (Unit_Temp == "DEL")
+                                else if (classType == "DEL")
                                 {
                                     Cell2.Items.Add("phsAB.cVal.mag");
                                     Cell2.Items.Add("phsBC.cVal.mag");
@@ -767,9 +767,9 @@ namespace Config_Utility
 
         private void uploadToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Upload_Form UF = new Upload_Form();
-            UF.ShowDialog();
-            UF.Dispose();
+            Upload_Form uploadForm = new Upload_Form();
+            uploadForm.ShowDialog();
+            uploadForm.Dispose();
         }
 
         private void testToolStripMenuItem_Click(object sender, EventArgs e)

@@ -586,7 +586,7 @@ namespace Config_Utility
             setTime.Dispose();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void BTN_AutoMapping_Click(object sender, EventArgs e)
         {
             DataGridView Object_table = (DataGridView)tabControl2.TabPages[tabControl2.SelectedIndex].Controls[0];
 

@@ -50,7 +50,7 @@ namespace Config_Utility
             this.BTN_Add100 = new System.Windows.Forms.Button();
             this.BTN_ObjectDelete = new System.Windows.Forms.Button();
             this.BTN_ObjectClear = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.BTN_AutoMapping = new System.Windows.Forms.Button();
             this.BTN_DataSet = new System.Windows.Forms.Button();
             this.BTN_Report = new System.Windows.Forms.Button();
             this.tabControl2 = new System.Windows.Forms.TabControl();
@@ -388,15 +388,15 @@ namespace Config_Utility
             this.BTN_ObjectClear.UseVisualStyleBackColor = true;
             this.BTN_ObjectClear.Click += new System.EventHandler(this.BTN_ObjectClear_Click);
             // 
-            // button1
+            // BTN_AutoMapping
             // 
-            this.button1.Location = new System.Drawing.Point(8, 230);
-            this.button1.Size = new System.Drawing.Size(237, 28);
-            this.button1.Text = "Auto Mapping";
-            this.button1.Font = new System.Drawing.Font("Calibri", 9.75F, System.Drawing.FontStyle.Bold);
-            this.button1.Name = "button1";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.BTN_AutoMapping.Location = new System.Drawing.Point(8, 230);
+            this.BTN_AutoMapping.Size = new System.Drawing.Size(237, 28);
+            this.BTN_AutoMapping.Text = "Auto Mapping";
+            this.BTN_AutoMapping.Font = new System.Drawing.Font("Calibri", 9.75F, System.Drawing.FontStyle.Bold);
+            this.BTN_AutoMapping.Name = "BTN_AutoMapping";
+            this.BTN_AutoMapping.UseVisualStyleBackColor = true;
+            this.BTN_AutoMapping.Click += new System.EventHandler(this.BTN_AutoMapping_Click);
             // 
             // BTN_DataSet
             // 
@@ -480,7 +480,7 @@ namespace Config_Utility
             this.panel2.Controls.Add(this.BTN_Add100);
             this.panel2.Controls.Add(this.BTN_ObjectDelete);
             this.panel2.Controls.Add(this.BTN_ObjectClear);
-            this.panel2.Controls.Add(this.button1);
+            this.panel2.Controls.Add(this.BTN_AutoMapping);
             this.panel2.Controls.Add(this.BTN_DataSet);
             this.panel2.Controls.Add(this.BTN_Report);
             this.panel2.Controls.Add(this.tabControl2);
@@ -554,7 +554,7 @@ namespace Config_Utility
         private System.Windows.Forms.Button BTN_Add100;
         private System.Windows.Forms.Button BTN_ObjectDelete;
         private System.Windows.Forms.Button BTN_ObjectClear;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button BTN_AutoMapping;
         private System.Windows.Forms.Button BTN_DataSet;
         private System.Windows.Forms.Button BTN_Report;
         private System.Windows.Forms.TabControl tabControl2;

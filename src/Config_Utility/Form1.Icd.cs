@@ -230,7 +230,7 @@ namespace Config_Utility
 			for(yy = 0; yy < Report_Table.Rows.Count; yy++)
 			{
 				byte TrgOpsRead = 0;
-				byte OptFildsRead = 0;
+				byte OptFieldsRead = 0;
 				// report control element
 
 				xmlReportControl = xmlDoc.CreateElement("ReportControl");
@@ -256,7 +256,7 @@ namespace Config_Utility
 				// reasonCode, dataSet, dataRef, bufOvfl, entryID and configRef, the order of the
 				// Report_Form check boxes. For example, 5 (0x05) turns on seqNum and reasonCode
 				// only.
-				OptFildsRead = byte.Parse(row["OptFields"].ToString());
+				OptFieldsRead = byte.Parse(row["OptFields"].ToString());
 
 				xmlTrgOps = xmlDoc.CreateElement("TrgOps");
 				if((TrgOpsRead & 0x01) == 0x01)
@@ -316,7 +316,7 @@ namespace Config_Utility
 				xmlOptFields.SetAttribute("entryID", "false");
 				xmlOptFields.SetAttribute("configRef", "false");
 
-				if((OptFildsRead & 0x01) == 0x01)
+				if((OptFieldsRead & 0x01) == 0x01)
 				{
 					xmlOptFields.SetAttribute("seqNum", "true");
 				}
@@ -325,7 +325,7 @@ namespace Config_Utility
 					xmlOptFields.SetAttribute("seqNum", "false");
 				}
 
-				if(((OptFildsRead >> 1) & 0x01) == 0x01)
+				if(((OptFieldsRead >> 1) & 0x01) == 0x01)
 				{
 					xmlOptFields.SetAttribute("timeStamp", "true");
 				}
@@ -334,7 +334,7 @@ namespace Config_Utility
 					xmlOptFields.SetAttribute("timeStamp", "false");
 				}
 
-				if(((OptFildsRead >> 3) & 0x01) == 0x01)
+				if(((OptFieldsRead >> 3) & 0x01) == 0x01)
 				{
 					xmlOptFields.SetAttribute("dataSet", "true");
 				}
@@ -343,7 +343,7 @@ namespace Config_Utility
 					xmlOptFields.SetAttribute("dataSet", "false");
 				}
 
-				if(((OptFildsRead >> 2) & 0x01) == 0x01)
+				if(((OptFieldsRead >> 2) & 0x01) == 0x01)
 				{
 					xmlOptFields.SetAttribute("reasonCode", "true");
 				}
@@ -352,7 +352,7 @@ namespace Config_Utility
 					xmlOptFields.SetAttribute("reasonCode", "false");
 				}
 
-				if(((OptFildsRead >> 4) & 0x01) == 0x01)
+				if(((OptFieldsRead >> 4) & 0x01) == 0x01)
 				{
 					xmlOptFields.SetAttribute("dataRef", "true");
 				}
@@ -361,7 +361,7 @@ namespace Config_Utility
 					xmlOptFields.SetAttribute("dataRef", "false");
 				}
 
-				if(((OptFildsRead >> 5) & 0x01) == 0x01)
+				if(((OptFieldsRead >> 5) & 0x01) == 0x01)
 				{
 					xmlOptFields.SetAttribute("bufOvfl", "true");
 				}
@@ -370,7 +370,7 @@ namespace Config_Utility
 					xmlOptFields.SetAttribute("bufOvfl", "false");
 				}
 
-				if(((OptFildsRead >> 6) & 0x01) == 0x01)
+				if(((OptFieldsRead >> 6) & 0x01) == 0x01)
 				{
 					xmlOptFields.SetAttribute("entryID", "true");
 				}
@@ -379,7 +379,7 @@ namespace Config_Utility
 					xmlOptFields.SetAttribute("entryID", "false");
 				}
 
-				if(((OptFildsRead >> 7) & 0x01) == 0x01)
+				if(((OptFieldsRead >> 7) & 0x01) == 0x01)
 				{
 					xmlOptFields.SetAttribute("configRef", "true");
 				}

@@ -243,8 +243,8 @@ namespace Config_Utility
         private void BTN_LNDelete_Click(object sender, EventArgs e)
         {
             String Tabtext = "";
-            int index1 = 0;
-            int index2 = 0;
+            int device_index = 0;
+            int cmd_index = 0;
             //Tabcontrol中有標籤頁就執行刪除
             if (tabControl2.TabPages.Count > 0)
             {
@@ -297,22 +297,22 @@ namespace Config_Utility
                         // The first two letters of the second give the register kind. The third is
                         // the start address. For example, a first part ending "_3" with a second
                         // part starting "AI" gives RepeatCmd[2, 3].
-                        index1 = int.Parse(MappingModbus_split[0].Split('_')[1]) - 1;
-                        // A kind other than DO/DI/AO/AI leaves index2 at the value from the
+                        device_index = int.Parse(MappingModbus_split[0].Split('_')[1]) - 1;
+                        // A kind other than DO/DI/AO/AI leaves cmd_index at the value from the
                         // previous row, or 0 for the first row.
                         switch (MappingModbus_split[1].Substring(0, 2))
                         {
                             case "DO":
-                                index2 = 0;
+                                cmd_index = 0;
                                 break;
                             case "DI":
-                                index2 = 1;
+                                cmd_index = 1;
                                 break;
                             case "AO":
-                                index2 = 2;
+                                cmd_index = 2;
                                 break;
                             case "AI":
-                                index2 = 3;
+                                cmd_index = 3;
                                 break;
                         }
                         // How many addresses are released depends on the width of the unit. bit,
@@ -321,24 +321,24 @@ namespace Config_Utility
                         // 101, 102 and 103.
                         if (Type == "bit" || Type == "Int16" || Type == "UInt16")
                         {
-                            UInt16 Address_May = UInt16.Parse(MappingModbus_split[2]);
-                            RepeatCmd[index1, index2].Remove(Address_May);
+                            UInt16 address = UInt16.Parse(MappingModbus_split[2]);
+                            RepeatCmd[device_index, cmd_index].Remove(address);
                         }
                         else if (Type == "Int64")
                         {
-                            UInt16 Address_May = UInt16.Parse(MappingModbus_split[2]);
-                            RepeatCmd[index1, index2].Remove(Address_May);
+                            UInt16 address = UInt16.Parse(MappingModbus_split[2]);
+                            RepeatCmd[device_index, cmd_index].Remove(address);
                             // The cast wraps past 65535, so an Int64 starting at 65534 frees
                             // 65534, 65535, 0 and 1.
-                            RepeatCmd[index1, index2].Remove((UInt16)(Address_May + 1));
-                            RepeatCmd[index1, index2].Remove((UInt16)(Address_May + 2));
-                            RepeatCmd[index1, index2].Remove((UInt16)(Address_May + 3));
+                            RepeatCmd[device_index, cmd_index].Remove((UInt16)(address + 1));
+                            RepeatCmd[device_index, cmd_index].Remove((UInt16)(address + 2));
+                            RepeatCmd[device_index, cmd_index].Remove((UInt16)(address + 3));
                         }
                         else
                         {
-                            UInt16 Address_May = UInt16.Parse(MappingModbus_split[2]);
-                            RepeatCmd[index1, index2].Remove(Address_May);
-                            RepeatCmd[index1, index2].Remove((UInt16)(Address_May + 1));
+                            UInt16 address = UInt16.Parse(MappingModbus_split[2]);
+                            RepeatCmd[device_index, cmd_index].Remove(address);
+                            RepeatCmd[device_index, cmd_index].Remove((UInt16)(address + 1));
                         }
                     }
                 }

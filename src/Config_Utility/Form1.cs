@@ -309,10 +309,10 @@ namespace Config_Utility
 
             TomlArray Polling_Array, Unit_Array, Format_Array;
 
-            int m = 0;//Modbus function type index
+            int cmd_index = 0;//Modbus function type index
             int n = 0;//Page Index           
             int o = 0;//lengh of objectdata
-            int Bit_Reg = 0;//use For GetMB array 
+            int row_index = 0;//row of the node's object grid
 
             List<string> StrDOUnit = new List<string>();
             List<string> StrMapping = new List<string>();
@@ -383,7 +383,7 @@ namespace Config_Utility
 
                     #region Data Object
 
-                    Bit_Reg = 0;
+                    row_index = 0;
                     // The DataObject rows are added to tab page n, which assumes BTN_LNAdd_Click
                     // created one new page per logical node in the same order as this loop.
                     tabControl2.SelectedIndex = n;
@@ -420,87 +420,87 @@ namespace Config_Utility
                             // DataObjectName, MappingModbus and DOUnit are written by position
                             // into rows already created. Each array must not be longer than the
                             // number of rows added above.
-                            data_table.Rows[Bit_Reg].Cells["DOName"].Value = Instance[0];
+                            data_table.Rows[row_index].Cells["DOName"].Value = Instance[0];
                         }
                         else
                         {
-                            data_table.Rows[Bit_Reg].Cells["DOName"].Value = TomlArray[0].StringValue;
+                            data_table.Rows[row_index].Cells["DOName"].Value = TomlArray[0].StringValue;
                         }
-                        Bit_Reg++;
+                        row_index++;
                     }
-                    Bit_Reg = 0;
+                    row_index = 0;
                     foreach (Tomlet.Models.TomlValue value in value2.GetArray("MappingModbus"))
                     {
                         TomlArray TomlArray = (TomlArray)value;
-                        data_table.Rows[Bit_Reg].Cells["MappingModbus"].Value = TomlArray[0].StringValue;
+                        data_table.Rows[row_index].Cells["MappingModbus"].Value = TomlArray[0].StringValue;
                         StrMapping.Add(TomlArray[0].StringValue);
-                        Bit_Reg++;
+                        row_index++;
                     }
 
-                    Bit_Reg = 0;
+                    row_index = 0;
 
                     foreach (Tomlet.Models.TomlValue value in value2.GetArray("DOUnit"))
                     {
                         TomlArray TomlArray = (TomlArray)value;
-                        data_table.Rows[Bit_Reg].Cells["DOUnit"].Value = TomlArray[0].StringValue;
+                        data_table.Rows[row_index].Cells["DOUnit"].Value = TomlArray[0].StringValue;
                         StrDOUnit.Add(TomlArray[0].StringValue);
-                        Bit_Reg++;
+                        row_index++;
                     }
-                    // StrMapping and StrDOUnit accumulate across all logical nodes, so row Bit_Reg
-                    // of this node's table sits at position Bit_Reg + o in those lists. Both lists
-                    // must hold at least as many entries as the grid has rows, or the index throws
-                    // and the whole load stops in the outer catch.
-                    for (Bit_Reg = 0; Bit_Reg < data_table.RowCount; Bit_Reg++)
+                    // StrMapping and StrDOUnit accumulate across all logical nodes, so row
+                    // row_index of this node's table sits at position row_index + o in those lists.
+                    // Both lists must hold at least as many entries as the grid has rows, or the
+                    // index throws and the whole load stops in the outer catch.
+                    for (row_index = 0; row_index < data_table.RowCount; row_index++)
                     {
-                        if (StrMapping[Bit_Reg + o] == "") { continue; }
-                        string[] Split_StrMapping = StrMapping[Bit_Reg + o].Split('/');
+                        if (StrMapping[row_index + o] == "") { continue; }
+                        string[] Split_StrMapping = StrMapping[row_index + o].Split('/');
                         // The mapping text is read as "name_N/FCxx/address". N is 1-based and
                         // becomes the first RepeatCmd index, so "Slave_2/AI..../100" goes to row
                         // 1. N must be 1 to 32, because RepeatCmd is sized 32 by 4 in the loops
                         // above.
-                        int Index = Int32.Parse(Split_StrMapping[0].Split('_')[1]) - 1;
+                        int device_index = Int32.Parse(Split_StrMapping[0].Split('_')[1]) - 1;
 
                         // Only the first two characters choose the function column: DO=0, DI=1,
-                        // AO=2, AI=3. Any other prefix leaves m as it was for the previous row, so
-                        // that row is added under the previous function.
+                        // AO=2, AI=3. Any other prefix leaves cmd_index as it was for the previous
+                        // row, so that row is added under the previous function.
                         switch (Split_StrMapping[1].Substring(0, 2))
                         {
-                            case "DO": m = 0; break;
-                            case "DI": m = 1; break;
-                            case "AO": m = 2; break;
-                            case "AI": m = 3; break;
+                            case "DO": cmd_index = 0; break;
+                            case "DI": cmd_index = 1; break;
+                            case "AO": cmd_index = 2; break;
+                            case "AI": cmd_index = 3; break;
                         }
                         // Each mapped row reserves register addresses according to its unit. bit,
                         // Int16 and UInt16 take one address. Int64 takes four. Every other unit
                         // takes two.
-                        if (StrDOUnit[Bit_Reg + o] == "bit" || StrDOUnit[Bit_Reg + o] == "Int16" || StrDOUnit[Bit_Reg + o] == "UInt16")
+                        if (StrDOUnit[row_index + o] == "bit" || StrDOUnit[row_index + o] == "Int16" || StrDOUnit[row_index + o] == "UInt16")
                         {
                             ushort RepeatData = ushort.Parse(Split_StrMapping[2]);
-                            RepeatCmd[Index, m].Add(RepeatData);
+                            RepeatCmd[device_index, cmd_index].Add(RepeatData);
                         }
-                        else if (StrDOUnit[Bit_Reg + o] == "Int64")
+                        else if (StrDOUnit[row_index + o] == "Int64")
                         {
                             // The additions wrap in ushort arithmetic. A base of 65534 for Int64
                             // yields 65534, 65535, 0 and 1.
                             ushort RepeatData = ushort.Parse(Split_StrMapping[2]);
-                            RepeatCmd[Index, m].Add(RepeatData);
-                            RepeatCmd[Index, m].Add((ushort)(RepeatData + 1));
-                            RepeatCmd[Index, m].Add((ushort)(RepeatData + 2));
-                            RepeatCmd[Index, m].Add((ushort)(RepeatData + 3));
+                            RepeatCmd[device_index, cmd_index].Add(RepeatData);
+                            RepeatCmd[device_index, cmd_index].Add((ushort)(RepeatData + 1));
+                            RepeatCmd[device_index, cmd_index].Add((ushort)(RepeatData + 2));
+                            RepeatCmd[device_index, cmd_index].Add((ushort)(RepeatData + 3));
                         }
                         else
                         {
                             // This branch covers every unit not matched above, including empty or
                             // unknown units, so those rows take two addresses as well.
                             ushort RepeatData = ushort.Parse(Split_StrMapping[2]);
-                            RepeatCmd[Index, m].Add(RepeatData);
-                            RepeatCmd[Index, m].Add((ushort)(RepeatData + 1));
+                            RepeatCmd[device_index, cmd_index].Add(RepeatData);
+                            RepeatCmd[device_index, cmd_index].Add((ushort)(RepeatData + 1));
                         }
                     }
-                    // After the loop Bit_Reg equals this node's row count, so o moves to the first
-                    // list entry of the next node. For example, nodes with 3 and 5 rows give
+                    // After the loop row_index equals this node's row count, so o moves to the
+                    // first list entry of the next node. For example, nodes with 3 and 5 rows give
                     // offsets 0 and 3.
-                    o += Bit_Reg;
+                    o += row_index;
                     n++;
                     #endregion
                 }
@@ -950,9 +950,9 @@ namespace Config_Utility
 
         private void networkToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Network_Form UChart = new Network_Form();
-            UChart.ShowDialog();
-            UChart.Dispose();
+            Network_Form networkForm = new Network_Form();
+            networkForm.ShowDialog();
+            networkForm.Dispose();
         }
         #endregion
 

@@ -9,7 +9,7 @@ namespace Config_Utility
 {
     public partial class MappingForm : Form
     {
-        private int i, j, k, l;
+        private int device_index, cmd_index, k, l;
 
         /// <summary>
         /// This is the index of the Modbus_Cmd_table row that holds the current address, and it
@@ -81,31 +81,31 @@ namespace Config_Utility
             subtype = sub;
 
             // RepeatCmd must have a row for every device in MBList and at least four columns.
-            for (i = 0; i < MBList.Count; i++) //此裝置的索引
+            for (device_index = 0; device_index < MBList.Count; device_index++) //此裝置的索引
             {
                 //find mapping column index
                 if ( OBtype == "SPCSO" || (OBtype  == "Pos" && sub == "ctlVal") || (OBtype == "DPCSO" && sub == "ctlVal") || OBtype == "BlkOpn" || OBtype == "BlkCls")//DO
                 {
-                    j = 0;
+                    cmd_index = 0;
                 }
                 else if (OBtype == "Ind" || OBtype == "Loc") //DI
                 {
-                    j =1;
+                    cmd_index =1;
                 }
                 else if (OBtype == "AnOut" || OBtype  == "ISCSO" ) //AO
                 {
-                    j = 2;
+                    cmd_index = 2;
                 }
                 else//AI
                 {
-                    j =3;
+                    cmd_index =3;
                 }
 
-                for (k = 0; k < MBList[i].CmdCount[j].Count; k++) //此 command 的長度
+                for (k = 0; k < MBList[device_index].CmdCount[cmd_index].Count; k++) //此 command 的長度
                 {
                     string subaddresstype = "";
 
-                    switch (j)
+                    switch (cmd_index)
                     {
                         case 0:
                             {
@@ -131,26 +131,26 @@ namespace Config_Utility
 
                     // Addresses already in RepeatCmd for this device and kind are in use, so they
                     // are not listed.
-                    if ((RepeatCmd[i, j].Count <= 0  || !(RepeatCmd[i, j].Exists(delegate(ushort x) { return x == MBList[i].CmdCount[j][k]; }))))//RepeatCmd init  
+                    if ((RepeatCmd[device_index, cmd_index].Count <= 0  || !(RepeatCmd[device_index, cmd_index].Exists(delegate(ushort x) { return x == MBList[device_index].CmdCount[cmd_index][k]; }))))//RepeatCmd init  
                     {
                         // Every row of the matching function is scanned, and the last one whose
                         // range holds the address wins. Start 100 with Length 10 covers 100..109.
                         // If no row holds it, CmdRow and Unit keep the values of the previous
                         // address.
-                        for (l = 0; l < MBList[i].Modbus_Cmd_table.Rows.Count; l++)
+                        for (l = 0; l < MBList[device_index].Modbus_Cmd_table.Rows.Count; l++)
                         {
-                            // Function 1..4 in the table matches j 0..3 (DO, DI, AO, AI).
-                            if (int.Parse(MBList[i].Modbus_Cmd_table.Rows[l]["Function"].ToString()) == j + 1)
+                            // Function 1..4 in the table matches cmd_index 0..3 (DO, DI, AO, AI).
+                            if (int.Parse(MBList[device_index].Modbus_Cmd_table.Rows[l]["Function"].ToString()) == cmd_index + 1)
                             {
-                                if (MBList[i].CmdCount[j][k] >= ushort.Parse(MBList[i].Modbus_Cmd_table.Rows[l]["Start Address"].ToString()) && MBList[i].CmdCount[j][k] < ushort.Parse(MBList[i].Modbus_Cmd_table.Rows[l]["Start Address"].ToString()) + ushort.Parse(MBList[i].Modbus_Cmd_table.Rows[l]["Length"].ToString()))
+                                if (MBList[device_index].CmdCount[cmd_index][k] >= ushort.Parse(MBList[device_index].Modbus_Cmd_table.Rows[l]["Start Address"].ToString()) && MBList[device_index].CmdCount[cmd_index][k] < ushort.Parse(MBList[device_index].Modbus_Cmd_table.Rows[l]["Start Address"].ToString()) + ushort.Parse(MBList[device_index].Modbus_Cmd_table.Rows[l]["Length"].ToString()))
                                 {
                                     CmdRow = (ushort)l;
-                                    Unit = MBList[i].Modbus_Cmd_table.Rows[l]["Unit"].ToString();
+                                    Unit = MBList[device_index].Modbus_Cmd_table.Rows[l]["Unit"].ToString();
                                 }
                             }
                         }
 
-                        if ( j == 2 || j ==3) //point append AI & AO
+                        if ( cmd_index == 2 || cmd_index ==3) //point append AI & AO
                         {
                             if (OBtype == "SupWh" || OBtype == "DmdWh" || OBtype == "TotVAh" || OBtype == "TotWh" || OBtype == "TotVArh" || OBtype == "SupVArh" || OBtype == "DmdVArh")
                             {
@@ -161,7 +161,7 @@ namespace Config_Utility
                                     // Row text is "name/kind+command row/address", e.g.
                                     // "A_3/AI2/105". The click handler splits it on '/' and '_',
                                     // so the name must hold no '/'.
-                                    string[] tmp = { MBList[i].Name + "/" + subaddresstype + CmdRow.ToString() + "/" + MBList[i].CmdCount[j][k].ToString(), Unit };
+                                    string[] tmp = { MBList[device_index].Name + "/" + subaddresstype + CmdRow.ToString() + "/" + MBList[device_index].CmdCount[cmd_index][k].ToString(), Unit };
                                     dataGridViewM.Rows.Add(tmp);
                                 }
                             }
@@ -171,7 +171,7 @@ namespace Config_Utility
                                 // seqT.
                                 if (!((Unit == "Float" && subtype == "seqT") || (Unit == "Int64" && subtype == "seqT")))
                                 {
-                                    string[] tmp = { MBList[i].Name + "/" + subaddresstype + CmdRow.ToString() + "/" + MBList[i].CmdCount[j][k].ToString(), Unit };
+                                    string[] tmp = { MBList[device_index].Name + "/" + subaddresstype + CmdRow.ToString() + "/" + MBList[device_index].CmdCount[cmd_index][k].ToString(), Unit };
                                     dataGridViewM.Rows.Add(tmp);
                                 }
                             }
@@ -185,13 +185,13 @@ namespace Config_Utility
                                     {
                                         if (Unit != "Float" )
                                         {
-                                            string[] tmp = { MBList[i].Name + "/" + subaddresstype + CmdRow.ToString() + "/" + MBList[i].CmdCount[j][k].ToString(), Unit };
+                                            string[] tmp = { MBList[device_index].Name + "/" + subaddresstype + CmdRow.ToString() + "/" + MBList[device_index].CmdCount[cmd_index][k].ToString(), Unit };
                                             dataGridViewM.Rows.Add(tmp);
                                         }
                                     }
                                     else
                                     {
-                                        string[] tmp = { MBList[i].Name + "/" + subaddresstype + CmdRow.ToString() + "/" + MBList[i].CmdCount[j][k].ToString(), Unit };
+                                        string[] tmp = { MBList[device_index].Name + "/" + subaddresstype + CmdRow.ToString() + "/" + MBList[device_index].CmdCount[cmd_index][k].ToString(), Unit };
                                         dataGridViewM.Rows.Add(tmp);
                                     }
                                 }
@@ -200,17 +200,17 @@ namespace Config_Utility
                         }
                         else
                         {
-                             string[] tmp = {MBList[i].Name +"/" + subaddresstype+ CmdRow.ToString()+ "/" + MBList[i].CmdCount[j][k].ToString() ,Unit };
+                             string[] tmp = {MBList[device_index].Name +"/" + subaddresstype+ CmdRow.ToString()+ "/" + MBList[device_index].CmdCount[cmd_index][k].ToString() ,Unit };
                             dataGridViewM.Rows.Add(tmp);
                         }
                     }
                 }
             }
 
-            // Only i and k are reset here. j keeps the column chosen for OBtype, and
-            // BTN_Mapping_Click indexes CmdCount and ReCmd with it, because the click handler
-            // never sets j.
-            i = 0;
+            // Only device_index and k are reset here. cmd_index keeps the column chosen for OBtype,
+            // and BTN_Mapping_Click indexes CmdCount and ReCmd with it, because the click handler
+            // never sets cmd_index.
+            device_index = 0;
             k = 0;
         }
 
@@ -244,7 +244,7 @@ namespace Config_Utility
             int size = 2;
             foreach (DataRow row in MBList.Where(x => x.Name == tmp[0]).SelectMany(x => x.Modbus_Cmd_table.Rows.Cast<DataRow>()))
             {
-                if (int.Parse(row["Function"].ToString()) == j + 1 && address >= ushort.Parse(row["Start Address"].ToString()) && address < ushort.Parse(row["Start Address"].ToString()) + ushort.Parse(row["Length"].ToString()))
+                if (int.Parse(row["Function"].ToString()) == cmd_index + 1 && address >= ushort.Parse(row["Start Address"].ToString()) && address < ushort.Parse(row["Start Address"].ToString()) + ushort.Parse(row["Length"].ToString()))
                 {
                     string unit = row["Unit"].ToString();
                     size = unit == "Int64" ? 4 : (unit == "bit" || unit == "Int16" || unit == "UInt16") ? 1 : 2;
@@ -252,7 +252,7 @@ namespace Config_Utility
             }
             for (int n = 0; n < size; n++)
             {
-                ReCmd[int.Parse(tmp[0].Split('_')[1]) - 1, j].Remove((ushort)(address + n));
+                ReCmd[int.Parse(tmp[0].Split('_')[1]) - 1, cmd_index].Remove((ushort)(address + n));
             }
         }
 
@@ -335,7 +335,7 @@ namespace Config_Utility
                 BTN_Mapping.Enabled = true;
 
                 //determine current point
-                i = int.Parse(tmp0[1]) - 1;
+                device_index = int.Parse(tmp0[1]) - 1;
                 k = int.Parse(tmp[2]);
 
             }
@@ -363,8 +363,8 @@ namespace Config_Utility
                     // All four registers k..k+3 must be in the device's list, and none of them may
                     // be in use. The sums are int, so at k = 65535 the value 65536 never matches
                     // and the check fails instead of wrapping.
-                    bool cmdinmblist = MBList[i].CmdCount[j].Exists(delegate(ushort x) { return x == tmpcmd; }) && MBList[i].CmdCount[j].Exists(delegate(ushort x) { return x == tmpcmd + 1; }) && MBList[i].CmdCount[j].Exists(delegate(ushort x) { return x == tmpcmd + 2; }) && MBList[i].CmdCount[j].Exists(delegate(ushort x) { return x == tmpcmd + 3; });
-                    bool cmdinrelist = ReCmd[i, j].Exists(delegate(ushort x) { return x == tmpcmd; }) || ReCmd[i, j].Exists(delegate(ushort x) { return x == tmpcmd + 1; }) || ReCmd[i, j].Exists(delegate(ushort x) { return x == tmpcmd + 2; }) || ReCmd[i, j].Exists(delegate(ushort x) { return x == tmpcmd + 3; });
+                    bool cmdinmblist = MBList[device_index].CmdCount[cmd_index].Exists(delegate(ushort x) { return x == tmpcmd; }) && MBList[device_index].CmdCount[cmd_index].Exists(delegate(ushort x) { return x == tmpcmd + 1; }) && MBList[device_index].CmdCount[cmd_index].Exists(delegate(ushort x) { return x == tmpcmd + 2; }) && MBList[device_index].CmdCount[cmd_index].Exists(delegate(ushort x) { return x == tmpcmd + 3; });
+                    bool cmdinrelist = ReCmd[device_index, cmd_index].Exists(delegate(ushort x) { return x == tmpcmd; }) || ReCmd[device_index, cmd_index].Exists(delegate(ushort x) { return x == tmpcmd + 1; }) || ReCmd[device_index, cmd_index].Exists(delegate(ushort x) { return x == tmpcmd + 2; }) || ReCmd[device_index, cmd_index].Exists(delegate(ushort x) { return x == tmpcmd + 3; });
 
                     if (cmdinmblist)
                     {
@@ -374,9 +374,9 @@ namespace Config_Utility
                             // "name/tag/address" form. Its registers are freed on its own device,
                             // as many as its old unit took. With an old Float at 200 and an Int64
                             // at 105, registers 105..108 are added and 200..201 removed.
-                            for (int asd = 0; asd < 4; asd++)
+                            for (int n = 0; n < 4; n++)
                             {
-                                ReCmd[i, j].Add(tmpcmd);
+                                ReCmd[device_index, cmd_index].Add(tmpcmd);
                                 tmpcmd++;
                             }
                             FreePreviousMapping();
@@ -398,7 +398,7 @@ namespace Config_Utility
                 {
                     // A single register is added without a range or in-use check. The previous
                     // mapping, if any, is freed.
-                    ReCmd[i, j].Add((ushort)k);
+                    ReCmd[device_index, cmd_index].Add((ushort)k);
                     FreePreviousMapping();
 
                     this.DialogResult = DialogResult.OK;
@@ -407,16 +407,16 @@ namespace Config_Utility
                 else//float、int32 add 2 cmd
                 {
                     ushort tmpcmd = (ushort)k;
-                    bool cmdinmblist = MBList[i].CmdCount[j].Exists(delegate(ushort x) { return x == tmpcmd; }) && MBList[i].CmdCount[j].Exists(delegate(ushort x) { return x == tmpcmd + 1; });
-                    bool cmdinrelist = ReCmd[i, j].Exists(delegate(ushort x) { return x == tmpcmd; }) || ReCmd[i, j].Exists(delegate(ushort x) { return x == tmpcmd + 1; });
+                    bool cmdinmblist = MBList[device_index].CmdCount[cmd_index].Exists(delegate(ushort x) { return x == tmpcmd; }) && MBList[device_index].CmdCount[cmd_index].Exists(delegate(ushort x) { return x == tmpcmd + 1; });
+                    bool cmdinrelist = ReCmd[device_index, cmd_index].Exists(delegate(ushort x) { return x == tmpcmd; }) || ReCmd[device_index, cmd_index].Exists(delegate(ushort x) { return x == tmpcmd + 1; });
 
                     if (cmdinmblist)
                     {
                         if (!cmdinrelist)
                         {
-                            for (int asd = 0; asd < 2; asd++)
+                            for (int n = 0; n < 2; n++)
                             {
-                                ReCmd[i, j].Add(tmpcmd); 
+                                ReCmd[device_index, cmd_index].Add(tmpcmd); 
                                 tmpcmd++;
                             }
                             FreePreviousMapping();

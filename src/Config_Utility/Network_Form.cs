@@ -413,7 +413,7 @@ namespace Config_Utility
                 SendData(out message, "GetMC[2]");
                 TB_MC2.Text = message;
 
-                ControllUI(true);
+                ControlUI(true);
             }
             catch (System.Exception ex)
             {
@@ -430,7 +430,7 @@ namespace Config_Utility
                 SendData(out message,"exit");
 
                 client.Close();
-                ControllUI(false);
+                ControlUI(false);
             }
             catch (System.Exception ex)
             {
@@ -668,7 +668,7 @@ namespace Config_Utility
                 {
                     client.Close();
 
-                    ControllUI(false);
+                    ControlUI(false);
                 }
             }
             catch (System.Exception ex)
@@ -677,7 +677,7 @@ namespace Config_Utility
             }
         }
         
-        void ControllUI(bool status)
+        void ControlUI(bool status)
         {
             if (status == true)
             {
@@ -696,7 +696,7 @@ namespace Config_Utility
 
         private void Network_Form_Load(object sender, System.EventArgs e)
         {
-            ControllUI(false);
+            ControlUI(false);
         }
 
         private void BTN_Reboot_Click(object sender, System.EventArgs e)
@@ -706,7 +706,7 @@ namespace Config_Utility
             {
                 SendData(out response, "reboot");
                 client.Close();
-                ControllUI(false);
+                ControlUI(false);
             }
             catch (System.Exception ex)
             {

@@ -59,7 +59,7 @@ namespace Config_Utility.Tests
                 Assert.Same(slave, Slave(form, 0));
 
                 AddObject(form, "PhV");
-                Ui.Click(form, "button1");
+                Ui.Click(form, "BTN_AutoMapping");
                 string[] mapped = Column(grid, "MappingModbus");
                 Assert.Equal(13, mapped.Distinct().Count());
                 Assert.All(mapped, m => Assert.StartsWith("MBSlave_1/AI0/", m));
@@ -82,7 +82,7 @@ namespace Config_Utility.Tests
                 {
                     AddObject(form, "Hz");
                 }
-                Ui.Click(form, "button1");
+                Ui.Click(form, "BTN_AutoMapping");
                 Assert.Equal("MBSlave_2/AI0/0", other.Rows[7].Cells["MappingModbus"].Value);
                 other.ClearSelection();
                 other.Rows[0].Selected = true;

@@ -30,7 +30,7 @@ namespace Config_Utility.Tests
             AddObject(form, "Hz");
             AddObject(form, "PhV");
             AddObject(form, "PPV");
-            Ui.Click(form, "button1");
+            Ui.Click(form, "BTN_AutoMapping");
             DataGridView ggio = AddLogicNode(form, "GGIO", "1");
             AddObject(form, "Ind");
             AddObject(form, "AnOut");

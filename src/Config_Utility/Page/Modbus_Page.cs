@@ -29,11 +29,11 @@ namespace Config_Utility.Page
         public TabControl ObjectControl; //Object Control
         public List<Modbus_Page> MainList;
 
-        public Modbus_Page(TabControl tmpTabControl, List<Modbus_Page> tmplist, TabControl tmpTabContro2)
+        public Modbus_Page(TabControl tmpTabControl, List<Modbus_Page> tmplist, TabControl tmpTabControl2)
         {
             InitializeComponent();
             MainControl = tmpTabControl;
-            ObjectControl = tmpTabContro2;
+            ObjectControl = tmpTabControl2;
             MainList = tmplist;
         }
 
@@ -146,7 +146,7 @@ namespace Config_Utility.Page
             bool OPP = true;
             ushort SA = 0, N = 0, PollingTime = 0;
             // An int, so the range checks below end even where SA + N passes 65535.
-            int Exist0 = 0;
+            int address = 0;
             string Unit = "", Format = "";
 
             try
@@ -229,12 +229,12 @@ namespace Config_Utility.Page
             // claimed for this function and stops at the first clash. For example, an FC3 command
             // at 10 with length 5 claims 10..14, so a new FC3 command starting at 12 is rejected
             // with "[Address : 12]".
-            for (Exist0 = SA; Exist0 < SA + N; Exist0++)
+            for (address = SA; address < SA + N; address++)
             {
-                if (CmdCount[CB_Function.SelectedIndex].Count > 0 && CmdCount[CB_Function.SelectedIndex].Exists(x => x == Exist0))
+                if (CmdCount[CB_Function.SelectedIndex].Count > 0 && CmdCount[CB_Function.SelectedIndex].Exists(x => x == address))
                 {
 
-                    MessageBox.Show("[Address : " + Exist0.ToString() + "] has already existed!!");
+                    MessageBox.Show("[Address : " + address.ToString() + "] has already existed!!");
                     OPP = false;
                     break;
                 }
@@ -244,9 +244,9 @@ namespace Config_Utility.Page
             {
                 // Addresses are claimed only after every check has passed, so a rejected command
                 // leaves CmdCount untouched.
-                for (Exist0 = SA; Exist0 < SA + N; Exist0++)
+                for (address = SA; address < SA + N; address++)
                 {
-                    CmdCount[CB_Function.SelectedIndex].Add((ushort)Exist0);
+                    CmdCount[CB_Function.SelectedIndex].Add((ushort)address);
                 }
 
                 CmdNo++;
@@ -355,7 +355,7 @@ namespace Config_Utility.Page
                 }
             }
             
-            ushort i_DEL;
+            ushort address;
             if (dataGridView1.Rows.Count != 0)
             {
                 DataGridViewRow DelRow = dataGridView1.SelectedRows[0];
@@ -363,9 +363,9 @@ namespace Config_Utility.Page
                 ushort SA = (ushort)DelRow.Cells["Start Address"].Value;
                 ushort LEN = (ushort)DelRow.Cells["Length"].Value;
                 // Releases the command's addresses so a later command may claim them again.
-                for (i_DEL = SA; i_DEL < SA + LEN; i_DEL++)
+                for (address = SA; address < SA + LEN; address++)
                 {
-                    CmdCount[FUN - 1].Remove(i_DEL);
+                    CmdCount[FUN - 1].Remove(address);
                 }
                 // The grid is bound to Modbus_Cmd_table, so deleting the row's view removes the
                 // command from the table and from the grid.
