@@ -8,8 +8,6 @@ using Tomlet;
 using Tomlet.Models;
 using Config_Utility.Page;
 using Tomlet.Exceptions;
-using System.Drawing.Drawing2D;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using Renci.SshNet;
 using static Config_Utility.DBMaker;
 
