@@ -299,8 +299,8 @@ namespace Config_Utility
         {
             // The reader is opened and closed at once, so a missing or locked file throws here.
             // That exception comes before the try block and is not caught by this method.
-            StreamReader FilePath = new StreamReader(FilePathStr);
-            FilePath.Close();
+            StreamReader reader = new StreamReader(FilePathStr);
+            reader.Close();
             int IEC61850_server_port;
             ushort gatewayReport_trgOps;
             ushort gatewayReport_optFields;
@@ -371,13 +371,13 @@ namespace Config_Utility
                 // ones.
                 BTN_Apply_Click(null, null);
 
-                foreach (Tomlet.Models.TomlValue value1 in document.GetArray("IEC61850_LogicNode"))
+                foreach (Tomlet.Models.TomlValue logicNodeValue in document.GetArray("IEC61850_LogicNode"))
                 {
-                    Tomlet.Models.TomlTable value2 = (Tomlet.Models.TomlTable)value1;
-                    TB_Prefix.Text = value2.GetString("Prefix");
+                    Tomlet.Models.TomlTable logicNode = (Tomlet.Models.TomlTable)logicNodeValue;
+                    TB_Prefix.Text = logicNode.GetString("Prefix");
 
-                    CB_LN.SelectedItem = value2.GetString("LN");
-                    TB_Instance.Text = value2.GetString("Instance");
+                    CB_LN.SelectedItem = logicNode.GetString("LN");
+                    TB_Instance.Text = logicNode.GetString("Instance");
 
                     BTN_LNAdd_Click(this, EventArgs.Empty);
 
@@ -388,7 +388,7 @@ namespace Config_Utility
                     // created one new page per logical node in the same order as this loop.
                     tabControl2.SelectedIndex = n;
                     DataGridView data_table = (DataGridView)tabControl2.TabPages[tabControl2.SelectedIndex].Controls[0];
-                    foreach (Tomlet.Models.TomlValue value in value2.GetArray("DataObject"))
+                    foreach (Tomlet.Models.TomlValue value in logicNode.GetArray("DataObject"))
                     {
                         TomlArray TomlArray = (TomlArray)value;
                         if (TomlArray[0].StringValue.Contains("."))
@@ -411,7 +411,7 @@ namespace Config_Utility
                             BTN_ObjectAdd_Click(this, EventArgs.Empty);
                         }
                     }
-                    foreach (Tomlet.Models.TomlValue value in value2.GetArray("DataObjectName"))
+                    foreach (Tomlet.Models.TomlValue value in logicNode.GetArray("DataObjectName"))
                     {
                         TomlArray TomlArray = (TomlArray)value;
                         if (TomlArray[0].StringValue.Contains('.'))
@@ -429,7 +429,7 @@ namespace Config_Utility
                         row_index++;
                     }
                     row_index = 0;
-                    foreach (Tomlet.Models.TomlValue value in value2.GetArray("MappingModbus"))
+                    foreach (Tomlet.Models.TomlValue value in logicNode.GetArray("MappingModbus"))
                     {
                         TomlArray TomlArray = (TomlArray)value;
                         data_table.Rows[row_index].Cells["MappingModbus"].Value = TomlArray[0].StringValue;
@@ -439,7 +439,7 @@ namespace Config_Utility
 
                     row_index = 0;
 
-                    foreach (Tomlet.Models.TomlValue value in value2.GetArray("DOUnit"))
+                    foreach (Tomlet.Models.TomlValue value in logicNode.GetArray("DOUnit"))
                     {
                         TomlArray TomlArray = (TomlArray)value;
                         data_table.Rows[row_index].Cells["DOUnit"].Value = TomlArray[0].StringValue;
@@ -509,25 +509,25 @@ namespace Config_Utility
                 #region IEC61850_DataSet 
                 foreach (Tomlet.Models.TomlValue value in document.GetArray("IEC61850_DataSet"))
                 {
-                    Tomlet.Models.TomlTable value2 = (Tomlet.Models.TomlTable)value;
-                    TomlArray value3 = value2.GetArray("datasets");
+                    Tomlet.Models.TomlTable dataSetTable = (Tomlet.Models.TomlTable)value;
+                    TomlArray datasets = dataSetTable.GetArray("datasets");
 
 
                     int i = 0;
-                    foreach (Tomlet.Models.TomlValue value1 in value3)
+                    foreach (Tomlet.Models.TomlValue datasetValue in datasets)
                     {
-                        TomlArray value4 = (TomlArray)value1;
+                        TomlArray dataset = (TomlArray)datasetValue;
                         BTN_DataSet_Click_Without_ShowDialog();
-                        _DataSetForm.TB_DataSetName.Text = value4[0].StringValue;
+                        _DataSetForm.TB_DataSetName.Text = dataset[0].StringValue;
                         _DataSetForm.BTN_NewDataSet_Click(null, null);
-                        foreach (Tomlet.Models.TomlValue DataValue in value4)
+                        foreach (Tomlet.Models.TomlValue DataValue in dataset)
                         {
-                            /* value3[0].StringValue =>  CXCBR_1$$ST$Loc$stVal*/
+                            /* datasets[0].StringValue =>  CXCBR_1$$ST$Loc$stVal*/
                             if (DataValue.StringValue.Contains('$'))
                             {
                                 // Dataset entries are "LN$FC$DO[$component[$attr[$sub]]]". Entries
                                 // without '$' are skipped, which includes the dataset name at
-                                // index 0 of value4.
+                                // index 0 of dataset.
                                 string[] objectLength = DataValue.StringValue.Split('$');
                                 /*FC = "$ST$Loc$stVal"  (objectLength = 3)   就可寫成(objectLength.Length == 3)*/
                                 if (objectLength.Length == 3)
@@ -679,27 +679,27 @@ namespace Config_Utility
                     }
 
                     #region Create Report
-                    foreach (Tomlet.Models.TomlValue ReportValue in value2.GetArray("ubReports"))
+                    foreach (Tomlet.Models.TomlValue ReportValue in dataSetTable.GetArray("ubReports"))
                     {
-                        TomlArray value5 = (TomlArray)ReportValue;
+                        TomlArray report = (TomlArray)ReportValue;
                         BTN_Report_Click_Without_ShowDialog();
 
-                        _ReportForm.TB_Name.Text    = value5[0].StringValue;
-                        _ReportForm.TB_rptID.Text   = value5[1].StringValue;
+                        _ReportForm.TB_Name.Text    = report[0].StringValue;
+                        _ReportForm.TB_rptID.Text   = report[1].StringValue;
                         // Report arrays are read by fixed position: 0 name, 1 rptID, 3 dataset
                         // name, 4 trigger bits, 5 optional-field bits, 7 integrity period.
-                        _ReportForm.TB_intgPd.Text  = value5[7].StringValue;
+                        _ReportForm.TB_intgPd.Text  = report[7].StringValue;
 
                         // FindStringExact returns -1 when the dataset name is not in the combo,
                         // which clears the selection rather than throwing.
-                        _ReportForm.CB_DataSet.SelectedIndex = _ReportForm.CB_DataSet.FindStringExact(value5[3].StringValue);
+                        _ReportForm.CB_DataSet.SelectedIndex = _ReportForm.CB_DataSet.FindStringExact(report[3].StringValue);
                         #region trgOps flag
                         try
                         {
                             // A value that is missing or not numeric falls back to 0, which leaves
                             // every option unchecked instead of aborting the load. Values above
                             // 65535 are truncated by the ushort cast.
-                            gatewayReport_trgOps = (ushort)int.Parse(value5[4].StringValue);
+                            gatewayReport_trgOps = (ushort)int.Parse(report[4].StringValue);
                         }
                         catch
                         {
@@ -717,7 +717,7 @@ namespace Config_Utility
                         #region optFields flag
                         try
                         {
-                            gatewayReport_optFields = (ushort)int.Parse(value5[5].StringValue);
+                            gatewayReport_optFields = (ushort)int.Parse(report[5].StringValue);
                         }
                         catch
                         {
@@ -744,9 +744,9 @@ namespace Config_Utility
 
                 #region IEC61850_server_connection  
                 int Index_Table = 0;
-                foreach (Tomlet.Models.TomlValue value1 in document.GetArray("IEC61850_server_connection"))
+                foreach (Tomlet.Models.TomlValue connectionValue in document.GetArray("IEC61850_server_connection"))
                 {
-                    Tomlet.Models.TomlTable value2 = (Tomlet.Models.TomlTable)value1;
+                    Tomlet.Models.TomlTable connection = (Tomlet.Models.TomlTable)connectionValue;
                     // The first connection uses the page created by AddNewPage during the
                     // download. Selecting the last tab for later connections is expected to add
                     // the next Modbus_Page to MB_Slave, so Index_Table must stay below
@@ -755,23 +755,23 @@ namespace Config_Utility
                     {
                         tabControl1.SelectedIndex = tabControl1.TabPages.Count - 1;    //Add page
                     }
-                    MMS_server_connection_name = value2.GetString("name");
+                    MMS_server_connection_name = connection.GetString("name");
                     tabControl1.TabPages[Index_Table].Text= MMS_server_connection_name;
 
                     MB_Slave[Index_Table].Focus();                    
 
-                    MB_Slave[Index_Table].TB_MB_NodeID.Text = value2.GetInteger("Modbus_slave_address").ToString();
+                    MB_Slave[Index_Table].TB_MB_NodeID.Text = connection.GetInteger("Modbus_slave_address").ToString();
                     
-                    ipv4Bytes = IPAddress.Parse(value2.GetString("Modbus_address")).GetAddressBytes();
+                    ipv4Bytes = IPAddress.Parse(connection.GetString("Modbus_address")).GetAddressBytes();
                     MB_Slave[Index_Table].TB_MB_IP1.Text = ipv4Bytes[0].ToString();
                     MB_Slave[Index_Table].TB_MB_IP2.Text = ipv4Bytes[1].ToString();
                     MB_Slave[Index_Table].TB_MB_IP3.Text = ipv4Bytes[2].ToString();
                     MB_Slave[Index_Table].TB_MB_IP4.Text = ipv4Bytes[3].ToString();
 
-                    MB_Slave[Index_Table].TB_MB_Port.Text = value2.GetInteger("Modbus_port").ToString();
+                    MB_Slave[Index_Table].TB_MB_Port.Text = connection.GetInteger("Modbus_port").ToString();
                     // Clear0 is compared as the exact string "True", so any other spelling or a
                     // missing value leaves the box unchecked.
-                    if (value2.GetString("Clear0") == "True")
+                    if (connection.GetString("Clear0") == "True")
                     {
                         MB_Slave[Index_Table].CBK_to0.Checked = true;
                     }
@@ -786,7 +786,7 @@ namespace Config_Utility
 
                     #region Add data from .toml file
                     #region polling_coils
-                    foreach (Tomlet.Models.TomlValue value in value2.GetArray("polling_coils"))
+                    foreach (Tomlet.Models.TomlValue value in connection.GetArray("polling_coils"))
                     {
                         TomlArray TomlArray = (TomlArray)value;
                         // Function index 0 is used for coils, 1 for discrete inputs, 2 for holding
@@ -801,7 +801,7 @@ namespace Config_Utility
                     }
                     #endregion
                     #region polling_discreteInputs
-                    foreach (Tomlet.Models.TomlValue value in value2.GetArray("polling_discreteInputs"))
+                    foreach (Tomlet.Models.TomlValue value in connection.GetArray("polling_discreteInputs"))
                     {
                         TomlArray TomlArray = (TomlArray)value;
                         MB_Slave[Index_Table].CB_Function.SelectedIndex = 1;
@@ -814,9 +814,9 @@ namespace Config_Utility
                     #endregion
                     #region polling_holdingRegisters
                     u = 0;
-                    Polling_Array = value2.GetArray("polling_holdingRegisters");
-                    Unit_Array    = value2.GetArray("Unit_holdingRegisters");
-                    Format_Array  = value2.GetArray("Format_holdingRegisters");
+                    Polling_Array = connection.GetArray("polling_holdingRegisters");
+                    Unit_Array    = connection.GetArray("Unit_holdingRegisters");
+                    Format_Array  = connection.GetArray("Format_holdingRegisters");
 
                     // Unit and format are parsed into UnitType and FormatType before the polling
                     // loop, which pairs them with polling entries by position. Unlisted strings
@@ -872,9 +872,9 @@ namespace Config_Utility
                     u = 0;
                     #endregion
                     #region polling_inputRegisters
-                    Polling_Array = value2.GetArray("polling_inputRegisters");  //get data from toml file
-                    Unit_Array = value2.GetArray("Unit_inputRegisters");
-                    Format_Array = value2.GetArray("Format_inputRegisters");
+                    Polling_Array = connection.GetArray("polling_inputRegisters");  //get data from toml file
+                    Unit_Array = connection.GetArray("Unit_inputRegisters");
+                    Format_Array = connection.GetArray("Format_inputRegisters");
 
                     foreach (Tomlet.Models.TomlValue value in Unit_Array)
                     {
