@@ -72,40 +72,40 @@ namespace Config_Utility
             DataSet_Table.Columns.Add("Unit", typeof(string));
             for (int i = 0; i < tabControl2.TabPages.Count; i++)
             {
-                DataGridView OldDataSet = (DataGridView)tabControl2.TabPages[i].Controls[0];
-                for (int j = 0; j < OldDataSet.RowCount; j++)
+                DataGridView objectGrid = (DataGridView)tabControl2.TabPages[i].Controls[0];
+                for (int j = 0; j < objectGrid.RowCount; j++)
                 {
-                    string Type = Get_ObjectType(OldDataSet.Rows[j].Cells["DOType"].Value.ToString());
+                    string Type = Get_ObjectType(objectGrid.Rows[j].Cells["DOType"].Value.ToString());
                     // The source grid may hold several rows per object, one per "sub" value. For
                     // WYE and DEL only the phsA.mag or phsAB.mag row is kept, so each object is
                     // listed once. DPC, BCR and SEQ are filtered the same way on stVal, actVal or
                     // seqT. All other types, including "ERR", add every row.
                     if (Type == "WYE" || Type == "DEL")
                     {
-                        if (OldDataSet.Rows[j].Cells["sub"].Value.ToString() == "phsA.mag" ||
-                            OldDataSet.Rows[j].Cells["sub"].Value.ToString() == "phsAB.mag")
+                        if (objectGrid.Rows[j].Cells["sub"].Value.ToString() == "phsA.mag" ||
+                            objectGrid.Rows[j].Cells["sub"].Value.ToString() == "phsAB.mag")
                         {
                             DataRow row = DataSet_Table.NewRow();
                             // The tab text is the logical node key that the add handler matches
                             // against Prefix + LN_Name + Instance.
                             row["Logic Node"] = tabControl2.TabPages[i].Text;
-                            row["Data Object"] = OldDataSet.Rows[j].Cells["DOType"].Value;
-                            row["Data Object Name"] = OldDataSet.Rows[j].Cells["DOName"].Value;
-                            row["Unit"] = OldDataSet.Rows[j].Cells["DOUnit"].Value;
+                            row["Data Object"] = objectGrid.Rows[j].Cells["DOType"].Value;
+                            row["Data Object Name"] = objectGrid.Rows[j].Cells["DOName"].Value;
+                            row["Unit"] = objectGrid.Rows[j].Cells["DOUnit"].Value;
                             DataSet_Table.Rows.Add(row);
                         }
                     }
                     else if (Type == "DPC" || Type == "BCR" || Type == "SEQ")
                     {
-                        if (OldDataSet.Rows[j].Cells["sub"].Value.ToString() == "stVal" ||
-                            OldDataSet.Rows[j].Cells["sub"].Value.ToString() == "actVal" ||
-                            OldDataSet.Rows[j].Cells["sub"].Value.ToString() == "seqT")
+                        if (objectGrid.Rows[j].Cells["sub"].Value.ToString() == "stVal" ||
+                            objectGrid.Rows[j].Cells["sub"].Value.ToString() == "actVal" ||
+                            objectGrid.Rows[j].Cells["sub"].Value.ToString() == "seqT")
                         {
                             DataRow row = DataSet_Table.NewRow();
                             row["Logic Node"] = tabControl2.TabPages[i].Text;
-                            row["Data Object"] = OldDataSet.Rows[j].Cells["DOType"].Value;
-                            row["Data Object Name"] = OldDataSet.Rows[j].Cells["DOName"].Value;
-                            row["Unit"] = OldDataSet.Rows[j].Cells["DOUnit"].Value;
+                            row["Data Object"] = objectGrid.Rows[j].Cells["DOType"].Value;
+                            row["Data Object Name"] = objectGrid.Rows[j].Cells["DOName"].Value;
+                            row["Unit"] = objectGrid.Rows[j].Cells["DOUnit"].Value;
                             DataSet_Table.Rows.Add(row);
                         }
                     }
@@ -113,9 +113,9 @@ namespace Config_Utility
                     {
                         DataRow row = DataSet_Table.NewRow();
                         row["Logic Node"] = tabControl2.TabPages[i].Text;
-                        row["Data Object"] = OldDataSet.Rows[j].Cells["DOType"].Value;
-                        row["Data Object Name"] = OldDataSet.Rows[j].Cells["DOName"].Value;
-                        row["Unit"] = OldDataSet.Rows[j].Cells["DOUnit"].Value;
+                        row["Data Object"] = objectGrid.Rows[j].Cells["DOType"].Value;
+                        row["Data Object Name"] = objectGrid.Rows[j].Cells["DOName"].Value;
+                        row["Unit"] = objectGrid.Rows[j].Cells["DOUnit"].Value;
                         DataSet_Table.Rows.Add(row);
                     }
                 }
@@ -601,8 +601,8 @@ namespace Config_Utility
             // match DOType stays empty and maps to "ERR", which gets the MV attribute list.
             for (int j = 0; j < tabControl2.TabPages.Count; j++)
             {
-                DataGridView OldDataSet = (DataGridView)tabControl2.TabPages[j].Controls[0];
-                foreach(DataGridViewRow r in OldDataSet.Rows)
+                DataGridView objectGrid = (DataGridView)tabControl2.TabPages[j].Controls[0];
+                foreach(DataGridViewRow r in objectGrid.Rows)
                 {
                     if (DataObjectName == r.Cells["DOName"].Value.ToString())
                     {

@@ -333,12 +333,12 @@ namespace Config_Utility
                 for (m = 0; m < xn.ChildNodes.Count; m++)
                 {
                     XmlNode xn1 = xn.ChildNodes[m];
-                    string temp = "";
+                    string dataSetName = "";
                     foreach (XmlNode xn2 in xn1.ChildNodes)
                     {
                         if (xn2.Name == "name")
                         {
-                            temp = xn2.InnerText;
+                            dataSetName = xn2.InnerText;
 
                             DataGridView dataGridView2 = new DataGridView();
                             ((ISupportInitialize)dataGridView2).BeginInit();
@@ -348,7 +348,7 @@ namespace Config_Utility
                             dataGridView2.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
                             dataGridView2.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
                             dataGridView2.Location = new System.Drawing.Point(539, 12);
-                            dataGridView2.Name = temp;
+                            dataGridView2.Name = dataSetName;
                             dataGridView2.RowTemplate.Height = 24;
                             dataGridView2.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
                             dataGridView2.Size = new System.Drawing.Size(375, 384);
@@ -607,8 +607,8 @@ namespace Config_Utility
             {
                 // The element is named after the tab text, for example "MBSlave_1". The open
                 // handler reads slaves by position, so the order of the pages is what counts.
-                XmlElement EIndex = xml.CreateElement(tabControl1.TabPages[i1].Text);
-                Modbus_Slave.AppendChild(EIndex);
+                XmlElement slaveElement = xml.CreateElement(tabControl1.TabPages[i1].Text);
+                Modbus_Slave.AppendChild(slaveElement);
 
 
                 byte tempID = MB_Slave[i1].MBSlave_ID;
@@ -617,19 +617,19 @@ namespace Config_Utility
 
                 XmlElement ID = xml.CreateElement("Node_ID");
                 ID.InnerText = tempID.ToString();
-                EIndex.AppendChild(ID);
+                slaveElement.AppendChild(ID);
 
                 IP = xml.CreateElement("IP");
                 IP.InnerText = MB_Slave[i1].MBSlave_IP;
-                EIndex.AppendChild(IP);
+                slaveElement.AppendChild(IP);
 
                 Port = xml.CreateElement("Port");
                 Port.InnerText = tempPort.ToString();
-                EIndex.AppendChild(Port);
+                slaveElement.AppendChild(Port);
 
                 XmlElement Clear0 = xml.CreateElement("Clear0");
                 Clear0.InnerText = temp0.ToString();
-                EIndex.AppendChild(Clear0);
+                slaveElement.AppendChild(Clear0);
 
                 for (Int32 i = 0; i < MB_Slave[i1].Modbus_Cmd_table.Rows.Count; i++)
                 {
@@ -643,7 +643,7 @@ namespace Config_Utility
                     Command.SetAttribute("Unit", tempCmd["Unit"].ToString());
                     Command.SetAttribute("Format", tempCmd["Format"].ToString());
 
-                    EIndex.AppendChild(Command);
+                    slaveElement.AppendChild(Command);
 
                 }
             }
@@ -655,14 +655,14 @@ namespace Config_Utility
             {
                 // LN row m is assumed to match tab m of tabControl2, and each tab's first control
                 // is assumed to be its DO grid.
-                XmlElement Index_root = xml.CreateElement(tabControl2.TabPages[m].Text);
-                LN.AppendChild(Index_root);
+                XmlElement lnElement = xml.CreateElement(tabControl2.TabPages[m].Text);
+                LN.AppendChild(lnElement);
 
                 XmlElement ln = xml.CreateElement("LN_NAME");
                 ln.SetAttribute("Prefix", LN_table.Rows[m]["Prefix"].ToString());
                 ln.SetAttribute("LN_Name", LN_table.Rows[m]["LN_Name"].ToString());
                 ln.SetAttribute("Instance", LN_table.Rows[m]["Instance"].ToString());
-                Index_root.AppendChild(ln);
+                lnElement.AppendChild(ln);
 
                 DataGridView tempDataGridView = (DataGridView)tabControl2.TabPages[m].Controls[0];
                 for (Int32 n = 0; n < tempDataGridView.Rows.Count; n++)
@@ -684,7 +684,7 @@ namespace Config_Utility
                         DO.SetAttribute("DOUnit", tempDataGridView.Rows[n].Cells["DOUnit"].Value.ToString());
                     }
 
-                    Index_root.AppendChild(DO);
+                    lnElement.AppendChild(DO);
                 }
             }
 
@@ -693,33 +693,33 @@ namespace Config_Utility
             root.AppendChild(DataSet);
 
 
-            foreach (DataGridView DataGridView_X in Form1.DataSet)
+            foreach (DataGridView dataSetGrid in Form1.DataSet)
             {
-                XmlElement Data_i = xml.CreateElement(DataGridView_X.Name);
-                DataSet.AppendChild(Data_i);
+                XmlElement dataSetElement = xml.CreateElement(dataSetGrid.Name);
+                DataSet.AppendChild(dataSetElement);
 
                 XmlElement name = xml.CreateElement("name");
-                name.InnerText = DataGridView_X.Name;
-                Data_i.AppendChild(name);
+                name.InnerText = dataSetGrid.Name;
+                dataSetElement.AppendChild(name);
 
-                for (Int32 i = 0; i < DataGridView_X.Rows.Count; i++)
+                for (Int32 i = 0; i < dataSetGrid.Rows.Count; i++)
                 {
                     XmlElement FCDA = xml.CreateElement("FCDA");
                     FCDA.SetAttribute("ldInst", "MYLD");
-                    FCDA.SetAttribute("lnClass", DataGridView_X.Rows[i].Cells["lnClass"].Value.ToString());
-                    FCDA.SetAttribute("Prefix", DataGridView_X.Rows[i].Cells["Prefix"].Value.ToString());
-                    FCDA.SetAttribute("lnInst", DataGridView_X.Rows[i].Cells["lnInst"].Value.ToString());
-                    FCDA.SetAttribute("fc", DataGridView_X.Rows[i].Cells["fc"].Value.ToString());
-                    FCDA.SetAttribute("doType", DataGridView_X.Rows[i].Cells["doType"].Value.ToString());
-                    FCDA.SetAttribute("doName", DataGridView_X.Rows[i].Cells["doName"].Value.ToString());
-                    FCDA.SetAttribute("Unit", DataGridView_X.Rows[i].Cells["Unit"].Value.ToString());
+                    FCDA.SetAttribute("lnClass", dataSetGrid.Rows[i].Cells["lnClass"].Value.ToString());
+                    FCDA.SetAttribute("Prefix", dataSetGrid.Rows[i].Cells["Prefix"].Value.ToString());
+                    FCDA.SetAttribute("lnInst", dataSetGrid.Rows[i].Cells["lnInst"].Value.ToString());
+                    FCDA.SetAttribute("fc", dataSetGrid.Rows[i].Cells["fc"].Value.ToString());
+                    FCDA.SetAttribute("doType", dataSetGrid.Rows[i].Cells["doType"].Value.ToString());
+                    FCDA.SetAttribute("doName", dataSetGrid.Rows[i].Cells["doName"].Value.ToString());
+                    FCDA.SetAttribute("Unit", dataSetGrid.Rows[i].Cells["Unit"].Value.ToString());
                     // "ALL" is left out of the file. On load, a missing daName is read back as
                     // "ALL".
-                    if (DataGridView_X.Rows[i].Cells["daName"].Value.ToString() != "ALL")
+                    if (dataSetGrid.Rows[i].Cells["daName"].Value.ToString() != "ALL")
                     {
-                        FCDA.SetAttribute("daName", DataGridView_X.Rows[i].Cells["daName"].Value.ToString());
+                        FCDA.SetAttribute("daName", dataSetGrid.Rows[i].Cells["daName"].Value.ToString());
                     }
-                    Data_i.AppendChild(FCDA);
+                    dataSetElement.AppendChild(FCDA);
                 }
             }
 
@@ -732,8 +732,8 @@ namespace Config_Utility
 
                 // The report element is named after the report, and the ReportControl inside it
                 // carries fixed values: confRev 1, unbuffered, bufTime 0 and not indexed.
-                XmlElement ReportControl_Index = xml.CreateElement(dataRow_Temp["name"].ToString());
-                Report.AppendChild(ReportControl_Index);
+                XmlElement reportElement = xml.CreateElement(dataRow_Temp["name"].ToString());
+                Report.AppendChild(reportElement);
 
                 ReportControl.SetAttribute("name", dataRow_Temp["name"].ToString());
                 ReportControl.SetAttribute("confRev", "1");
@@ -745,7 +745,7 @@ namespace Config_Utility
                 ReportControl.SetAttribute("indexed", "false");
                 ReportControl.SetAttribute("TrgOps", dataRow_Temp["TrgOps"].ToString());
                 ReportControl.SetAttribute("OptFields", dataRow_Temp["OptFields"].ToString());
-                ReportControl_Index.AppendChild(ReportControl);
+                reportElement.AppendChild(ReportControl);
             }
 
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();

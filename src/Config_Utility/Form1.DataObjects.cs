@@ -161,7 +161,7 @@ namespace Config_Utility
                         if (tb.Rows.Cast<DataGridViewRow>().Any(r => r.Cells["DOName"].Value.ToString() == selectedRow.Cells["DOName"].Value.ToString() && r.Cells["MappingModbus"].Value != null))
                         {
                             #region RepeatCmd recycle
-                            int j = 1;
+                            int groupRows = 1;
 
                             // The row count per class must agree with the offsets above and with
                             // the removal block below: WYE 12, SEQ 7, DEL 6, DPC and BCR 2, any
@@ -171,26 +171,26 @@ namespace Config_Utility
 
                             if (classType == "WYE")
                             {
-                                j = 12;
+                                groupRows = 12;
                             }
                             if (classType == "SEQ")
                             {
-                                j = 7;
+                                groupRows = 7;
                             }
                             if (classType == "DEL")
                             {
-                                j = 6;
+                                groupRows = 6;
                             }
                             if (classType == "DPC" || classType == "BCR")
                             {
-                                j = 2;
+                                groupRows = 2;
                             }
 
 
                             // Frees every address the group's rows hold, so the registry no longer
                             // counts them as used. A row with an empty DOUnit has no mapping and
                             // is skipped, but it still advances rowIndex.
-                            while (j > 0)
+                            while (groupRows > 0)
                             {
                                 if ((tb.Rows[rowIndex].Cells["DOUnit"].Value ?? "").ToString() != "")
                                 {
@@ -243,7 +243,7 @@ namespace Config_Utility
                                         this.RepeatCmd[dID, DataType_Value].Remove((UInt16)(AddressVal + 1));
                                     }
                                 }
-                                j--;
+                                groupRows--;
                                 rowIndex++;
                             }
                             #endregion
@@ -251,33 +251,33 @@ namespace Config_Utility
                         else
                         {
                             #region RepeatCmd recycle
-                            int j = 1;
+                            int groupRows = 1;
 
                             classType = Get_ObjectType(selectedRow.Cells["DOType"].Value.ToString());
 
                             if (classType == "WYE")
                             {
-                                j = 12;
+                                groupRows = 12;
                             }
                             if (classType == "DEL")
                             {
-                                j = 6;
+                                groupRows = 6;
                             }
                             if (classType == "SEQ")
                             {
-                                j = 7;
+                                groupRows = 7;
                             }
                             if (classType == "DPC" || classType == "BCR")
                             {
-                                j = 2;
+                                groupRows = 2;
                             }
 
                             // When no row of the group has a mapping, nothing is freed. rowIndex is
                             // still moved to the group end, so the removal block can subtract the
                             // same count in both branches.
-                            while (j > 0)
+                            while (groupRows > 0)
                             {
-                                j--;
+                                groupRows--;
                                 rowIndex++;
                             }
                             #endregion

@@ -21,7 +21,7 @@ namespace Config_Utility
 			// xx and yy are shared loop counters that several loops reuse. Each loop resets them
 			// before use.
 			int xx = 0,yy=0;
-			string temp;
+			string classType;
 			XmlDocument xmlDoc = new XmlDocument();
 			xmlDoc.AppendChild(xmlDoc.CreateXmlDeclaration("1.0", "UTF-8", null));
 
@@ -438,15 +438,15 @@ namespace Config_Utility
 				DataGridView DGV = (DataGridView)tabControl2.TabPages[tabControl2.SelectedIndex].Controls[0];
 				for(yy = 0; yy < DGV.Rows.Count; yy++)
 				{
-					temp = Get_ObjectType(DGV.Rows[yy].Cells["DOType"].Value.ToString());
+					classType = Get_ObjectType(DGV.Rows[yy].Cells["DOType"].Value.ToString());
 					// Only controllable types get a DOI that fixes ctlModel. Status and measured
 					// types get none.
-					if(temp == "SPC" || temp == "APC")
+					if(classType == "SPC" || classType == "APC")
 					{
 						SetDOI(ref xmlDoc, ref xmlLN, DGV.Rows[yy].Cells["DOName"].Value.ToString(), ref xmlDOI);
 						SetDAI(ref xmlDoc, ref xmlDOI, "ctlModel", "direct-with-enhanced-security");
 					}
-					else if(temp == "DPC" && (DGV.Rows[yy].Cells["sub"].Value.ToString() == "stVal"))
+					else if(classType == "DPC" && (DGV.Rows[yy].Cells["sub"].Value.ToString() == "stVal"))
 					{
 						SetDOI(ref xmlDoc, ref xmlLN, DGV.Rows[yy].Cells["DOName"].Value.ToString(), ref xmlDOI);
 						SetDAI(ref xmlDoc, ref xmlDOI, "ctlModel", "direct-with-enhanced-security");
@@ -510,8 +510,8 @@ namespace Config_Utility
 				for(yy = 0; yy < DGV.Rows.Count; yy++)
 				{
 
-					temp = Get_ObjectType(DGV.Rows[yy].Cells["DOType"].Value.ToString());
-					if(temp == "WYE" || temp == "DPC" || temp == "DEL" || temp == "SEQ")
+					classType = Get_ObjectType(DGV.Rows[yy].Cells["DOType"].Value.ToString());
+					if(classType == "WYE" || classType == "DPC" || classType == "DEL" || classType == "SEQ")
 					{
 						// A WYE, DEL, SEQ or DPC object occupies several grid rows, one per
 						// attribute. Only the row naming a representative attribute (phsA.mag,
@@ -522,22 +522,22 @@ namespace Config_Utility
 						{
 							// The DO type id is "my" plus the object type, e.g. "myWYE". It must
 							// match a DOType id defined further down.
-							SetDO(ref xmlDoc, ref xmlLNodeType, DGV.Rows[yy].Cells["DOName"].Value.ToString(), "my" + temp);
+							SetDO(ref xmlDoc, ref xmlLNodeType, DGV.Rows[yy].Cells["DOName"].Value.ToString(), "my" + classType);
 						}
 					}
-					else if(temp == "BCR")
+					else if(classType == "BCR")
 					{
 						// A BCR object likewise emits its DO only from the actVal row.
 						if(DGV.Rows[yy].Cells["sub"].Value.ToString() == "actVal")
 						{
-							SetDO(ref xmlDoc, ref xmlLNodeType, DGV.Rows[yy].Cells["DOName"].Value.ToString(), "my" + temp);
+							SetDO(ref xmlDoc, ref xmlLNodeType, DGV.Rows[yy].Cells["DOName"].Value.ToString(), "my" + classType);
 						}
 					}
 					else
 					{
 						// Every other type emits one DO per row, so these types are expected to
 						// have one row per data object.
-						SetDO(ref xmlDoc, ref xmlLNodeType, DGV.Rows[yy].Cells["DOName"].Value.ToString(), "my" + temp);
+						SetDO(ref xmlDoc, ref xmlLNodeType, DGV.Rows[yy].Cells["DOName"].Value.ToString(), "my" + classType);
 					}
 
 				}

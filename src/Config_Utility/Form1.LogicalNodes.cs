@@ -373,12 +373,12 @@ namespace Config_Utility
                 // order and the search text moves to the next number after each match. For
                 // example, with rows for Pos1 and Pos2 the new object is Pos3. The later rows of a
                 // group repeat the same name and no longer match.
-                foreach(DataGridViewRow i in DO_grid.Rows)
+                foreach(DataGridViewRow gridRow in DO_grid.Rows)
                 {
-                    foreach(DataGridViewCell j in i.Cells)
+                    foreach(DataGridViewCell cell in gridRow.Cells)
                     {
                         find_object = CB_DataObject.Text + count.ToString();
-                        if (j.Value != null && j.Value.ToString().Contains(find_object))
+                        if (cell.Value != null && cell.Value.ToString().Contains(find_object))
                             count++;
                     }
                 }
