@@ -425,7 +425,6 @@ namespace Config_Utility
             int LN_inst = 1;
             string LN_name = "";
             string LN_prefix = "";
-            string DO_name = "";
             string Unit = "";
             string DOType = "";
             string ObjectType = "";

@@ -611,12 +611,8 @@ namespace Config_Utility
                 Modbus_Slave.AppendChild(slaveElement);
 
 
-                byte tempID = MB_Slave[i1].MBSlave_ID;
-                int tempPort = MB_Slave[i1].MBSlave_Port;
-                bool temp0 = MB_Slave[i1].Clear0;
-
                 XmlElement ID = xml.CreateElement("Node_ID");
-                ID.InnerText = tempID.ToString();
+                ID.InnerText = MB_Slave[i1].MBSlave_ID.ToString();
                 slaveElement.AppendChild(ID);
 
                 IP = xml.CreateElement("IP");
@@ -624,11 +620,11 @@ namespace Config_Utility
                 slaveElement.AppendChild(IP);
 
                 Port = xml.CreateElement("Port");
-                Port.InnerText = tempPort.ToString();
+                Port.InnerText = MB_Slave[i1].MBSlave_Port.ToString();
                 slaveElement.AppendChild(Port);
 
                 XmlElement Clear0 = xml.CreateElement("Clear0");
-                Clear0.InnerText = temp0.ToString();
+                Clear0.InnerText = MB_Slave[i1].Clear0.ToString();
                 slaveElement.AppendChild(Clear0);
 
                 for (Int32 i = 0; i < MB_Slave[i1].Modbus_Cmd_table.Rows.Count; i++)

@@ -301,11 +301,8 @@ namespace Config_Utility
             // That exception comes before the try block and is not caught by this method.
             StreamReader reader = new StreamReader(FilePathStr);
             reader.Close();
-            int IEC61850_server_port;
             ushort gatewayReport_trgOps;
             ushort gatewayReport_optFields;
-
-            string IED_Name, LD_Name,MMS_server_connection_name;
 
             TomlArray Polling_Array, Unit_Array, Format_Array;
 
@@ -354,14 +351,9 @@ namespace Config_Utility
                 TB_IP3.Text = ipv4Bytes[2].ToString();
                 TB_IP4.Text = ipv4Bytes[3].ToString();
 
-                IEC61850_server_port = IEC61850_server.GetInteger("IEC61850_port");
-                TB_Port.Text = IEC61850_server_port.ToString();
-
-                IED_Name = IEC61850_server.GetString("IEDName");
-                TB_GatewayName.Text = IED_Name;
-
-                LD_Name = IEC61850_server.GetString("LDName");
-                TB_LD.Text = LD_Name;
+                TB_Port.Text = IEC61850_server.GetInteger("IEC61850_port").ToString();
+                TB_GatewayName.Text = IEC61850_server.GetString("IEDName");
+                TB_LD.Text = IEC61850_server.GetString("LDName");
 
                 #endregion
 
@@ -755,8 +747,7 @@ namespace Config_Utility
                     {
                         tabControl1.SelectedIndex = tabControl1.TabPages.Count - 1;    //Add page
                     }
-                    MMS_server_connection_name = connection.GetString("name");
-                    tabControl1.TabPages[Index_Table].Text= MMS_server_connection_name;
+                    tabControl1.TabPages[Index_Table].Text= connection.GetString("name");
 
                     MB_Slave[Index_Table].Focus();                    
 
